@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class AnimHitAction : MonoBehaviour 
+{
+	// Use this for initialization
+	void Start () 
+	{
+	
+	}
+	
+	/// <summary>
+	/// These are likely called by name from outside, for example as messages or animation events,
+	/// since nothing shown calls them.
+	/// </summary>
+	void enemyHP70() {
+		animation.Play("HitPosition1");
+    }
+
+	void enemyHP30() {
+		animation.Play("HitPosition2");
+    }
+	void enemyHP0() {
+		animation.Play("HitPosition3");
+    }
+	
+	void escapeMenu() {
+		animation.Play("EscapeMenu");
+    }
+}

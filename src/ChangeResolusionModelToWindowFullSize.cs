@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// Scales this object in Awake to the world point that the screen size maps to through the "Camera"
+/// object's viewport, replacing only the axes whose flags are set.
+/// </summary>
+public class ChangeResolusionModelToWindowFullSize : MonoBehaviour
+{
+    public bool change_width;
+    public bool change_height;
+    void Awake()
+    {
+        var mainCamera = GameObject.Find("Camera").GetComponent<Camera>();
+        Vector2 res = mainCamera.ViewportToWorldPoint(new Vector2(Screen.width, Screen.height));
+        Debug.Log(res);
+        var v = res;
+        var myTransform = this.transform;
+        // An unset flag keeps the current local scale for that axis.
+        v.x = !change_width ? myTransform.localScale.x : v.x;
+        v.y = !change_height ? myTransform.localScale.y : v.y;
+        this.transform.localScale = v;
+    }
+}

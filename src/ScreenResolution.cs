@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class ScreenResolution : MonoBehaviour {
+	
+	private int ScreenWidth ;
+	private int ScreenHeight ;
+	
+	// Use this for initialization
+	void Awake()
+	{
+		// Only standalone desktop players are resized, as windowed mode; editor and mobile builds
+		// keep their own size.
+		if (Application.platform == RuntimePlatform.WindowsPlayer || Application.platform == RuntimePlatform.OSXPlayer || Application.platform == RuntimePlatform.LinuxPlayer)
+		{
+			Screen.SetResolution(ScreenWidth,ScreenHeight,false);
+		}
+	}
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

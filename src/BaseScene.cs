@@ -182,7 +182,6 @@ public class BaseScene : MonoBehaviour
 		InputHelper.Update();
 
 		WWWText.Update();
-		WWWRequest.Update();
 
 		NowloadingCard.Update();
 
@@ -292,7 +291,7 @@ public class BaseScene : MonoBehaviour
 		NowloadingManager.Draw();
 
 
-		if( true == WWWText.IsExistRequestByUpdate() || true == WWWRequest.IsExistRequestByUpdate()
+		if( true == WWWText.IsExistRequestByUpdate()
 		 || false == DownloadTextureManager.IsDownloadFinish() )
 		{
 			// Shows no corner spinner while a fixed loading effect is playing.
@@ -371,7 +370,7 @@ public class BaseScene : MonoBehaviour
 
 		if( true == URLs.IsDebugFunctionEnable() && true == isDispFPS )
 		{
-			FPS.Draw( 0.0f, areaRect.height, 16, GUIHelper.TextAlign.LowerLeft);
+			FPS.Draw( 0.0f, areaRect.height, 16, GUIHelper.TextAlign.Left | GUIHelper.TextAlign.Bottom);
 		}
 	}
 	#endregion

@@ -1,5 +1,5 @@
 using UnityEngine;
-using TextureText;
+using TextAlign = TextureText.TextAlign;
 
 /// <summary>
 /// Tuning values read across the game; changing a value here changes every screen or battle rule

@@ -173,6 +173,9 @@ public class Enums
 		TuliBattle,
 		HitHouse,
 		RockAccostic,
+		BGM_SC3_GAMEMENN, // メイン(釣り)
+		HairSalon, // ヒットアクション
+		Result, // リザルト
 	}
 
 	/// <summary> SoundのSEのMixerGroupに登録されている名前のEnum </summary>
@@ -189,6 +192,10 @@ public class Enums
 		Kettei,
 		Modoru,
 		Cast,
+		SE_WAN, // 釣り上げ(ボイスなし)
+		SE_MAKIE, // 撒餌
+		SearchMakie, // 画面遷移
+		ResultSTE, // リザルト
 	}
 
 	/// <summary> SoundのVoiceのMixerGroupに登録されている名前のEnum </summary>
@@ -201,5 +208,6 @@ public class Enums
 		Voice66,
 		Voice0,
 		Voice88,
+		PopUpHon, // 起き上がり
 	}
 }

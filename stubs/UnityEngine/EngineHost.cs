@@ -203,7 +203,14 @@ namespace UnityEngine
 				{
 					if (!awoken.Contains(c))
 					{
-						Wake(c);
+						if (pendingAwake != null)
+						{
+							pendingAwake.Add(c);
+						}
+						else
+						{
+							Wake(c);
+						}
 					}
 					else if (!(c is Behaviour) || ((Behaviour)c).enabled)
 					{

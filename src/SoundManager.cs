@@ -25,7 +25,7 @@ public class SoundManager : MonoBehaviour
 	{
 		if (Instance != null && Instance != this)
 		{
-			Destroy(gameObject);
+			DestroyImmediate(gameObject);
 			return;
 		}
 		Instance = this;

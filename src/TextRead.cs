@@ -40,10 +40,14 @@ public class TextRead : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		// Cleared so that reloading this scene does not append a second copy of the character and
-		// collectible tables.
+		// Cleared so that reloading this scene does not append a second copy of any table.
 		if (GlobalData.charaData != null) GlobalData.charaData.Clear();
 		if (GlobalData.duraData != null) GlobalData.duraData.Clear();
+		if (GlobalData.locationData != null) GlobalData.locationData.Clear();
+		if (GlobalData.locationAppearanceData != null) GlobalData.locationAppearanceData.Clear();
+		if (GlobalData.itemData != null) GlobalData.itemData.Clear();
+		if (GlobalData.rewardData != null) GlobalData.rewardData.Clear();
+		if (GlobalData.rewardPatternData != null) GlobalData.rewardPatternData.Clear();
 		
 		isGetCharaData = false;
 		isGetDuraData = false;

@@ -241,7 +241,8 @@ namespace UnityEngine
 
 		public static void LogException(Exception exception)
 		{
-			Application.Log("exception: " + exception.GetType().Name + ": " + exception.Message, exception.StackTrace, LogType.Exception);
+			string where = (exception.StackTrace ?? "").Split('\n')[0].Trim();
+			Application.Log("exception: " + exception.GetType().Name + ": " + exception.Message + " " + where, exception.StackTrace, LogType.Exception);
 		}
 	}
 

@@ -10,6 +10,8 @@ public static partial class Scenes
 	{
 		EngineHost.RegisterScene("IxlatorLogo", IxlatorLogo);
 		EngineHost.RegisterScene("Start_adtest", StartAdtest);
+		EngineHost.RegisterScene("AreaSelect", AreaSelect);
+		EngineHost.RegisterScene("AreaAction", AreaAction);
 	}
 
 	static void IxlatorLogo()

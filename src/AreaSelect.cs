@@ -273,7 +273,7 @@ public class AreaSelect : BaseScene
 
 					for (int i = 0;i<buttons.Length;i++)
 					{
-						buttons[i].isEnabled = true;
+						buttons[i].isEnabled = (i == 0 || !lockObject[i - 1].activeSelf);
 					}
 				}
 			}

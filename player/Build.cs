@@ -11,6 +11,7 @@ public static class Build
 	{
 		GameObject go = new GameObject(name);
 		go.transform.parent = parent;
+		go.transform.localPosition = Vector3.zero;
 		return go;
 	}
 
@@ -24,13 +25,17 @@ public static class Build
 		return Object(name, parent).AddComponent<T>();
 	}
 
-	/// <summary>An NGUI button: a sprite, a UIButton and a UIButtonMessage sending function to target.</summary>
+	/// <summary>An NGUI button: a sprite, a UIButton and, for a function, a UIButtonMessage
+	/// sending it to target on a click.</summary>
 	public static UIButton Button(string name, Transform parent, GameObject target, string function)
 	{
 		GameObject go = Object(name, parent);
 		go.AddComponent<UISprite>().spriteName = name;
 		UIButton button = go.AddComponent<UIButton>();
-		Message(go, target, function, UIButtonMessage.Trigger.OnClick);
+		if (function != null)
+		{
+			Message(go, target, function, UIButtonMessage.Trigger.OnClick);
+		}
 		return button;
 	}
 

@@ -59,9 +59,11 @@ public class PlayerSession : MarshalByRefObject
 			Send(line.Trim().Substring(4), "OnClick", null);
 			break;
 		case "press":
+			Input.QueuePointer(Screen.width / 2, Screen.height / 2, true);
 			Send(line.Trim().Substring(6), "OnPress", true);
 			break;
 		case "release":
+			Input.QueuePointer(Screen.width / 2, Screen.height / 2, false);
 			Send(line.Trim().Substring(8), "OnPress", false);
 			break;
 		case "click":

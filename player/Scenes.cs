@@ -12,6 +12,8 @@ public static partial class Scenes
 		EngineHost.RegisterScene("Start_adtest", StartAdtest);
 		EngineHost.RegisterScene("AreaSelect", AreaSelect);
 		EngineHost.RegisterScene("AreaAction", AreaAction);
+		EngineHost.RegisterScene("Main7", Main7);
+		EngineHost.RegisterScene("HitAction3", HitAction3);
 	}
 
 	static void IxlatorLogo()

@@ -3,7 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// The `screen` command: the NGUI widgets of the active objects (label text, sprite name, button
-/// state, tints other than white), then what the OnGUI calls drew in the last frame.
+/// state, tints other than white), the sprites and textures of their renderers, then what the
+/// OnGUI calls drew in the last frame.
 /// </summary>
 public static class ScreenPrinter
 {
@@ -30,6 +31,15 @@ public static class ScreenPrinter
 			else if (sprite != null && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName))
 			{
 				EngineHost.Trace("  sprite " + go.name + ": " + sprite.spriteName + Tint(sprite));
+			}
+			Renderer renderer = go.GetComponent<Renderer>();
+			if (renderer is SpriteRenderer && ((SpriteRenderer)renderer).sprite != null)
+			{
+				EngineHost.Trace("  sprite " + go.name + ": " + ((SpriteRenderer)renderer).sprite.texture.name);
+			}
+			else if (renderer != null && renderer.material.mainTexture != null)
+			{
+				EngineHost.Trace("  texture " + go.name + ": " + renderer.material.mainTexture.name);
 			}
 		}
 		foreach (string draw in GUI.FrameDraws())

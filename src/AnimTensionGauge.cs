@@ -13,9 +13,9 @@ public class AnimTensionGauge : MonoBehaviour
 	{
 		// 50–70 plays the second gauge stage and 70–100 the third. Play is called again every
 		// frame while the value stays in range; below 50 and at 100 or more nothing is played.
-		if (TouchAction2.tension >= 50.0f && TouchAction2.tension < 70.0f)
+		if (HitAction.tension >= 50.0f && HitAction.tension < 70.0f)
 			animation.Play("tension_trans2");
-		if (TouchAction2.tension >= 70.0f && TouchAction2.tension < 100.0f)
+		if (HitAction.tension >= 70.0f && HitAction.tension < 100.0f)
 			animation.Play("tension_trans3");
 	}
 }

@@ -70,7 +70,7 @@ public class CharaDataObjects : MonoBehaviour
         
 		foreach (var charaData in charaDatas)
 		{
-			if (maxRare > charaData.rarity)
+			if (maxRare < charaData.rarity)
 			{
 				maxRare = charaData.rarity;
 			}

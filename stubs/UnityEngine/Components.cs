@@ -113,6 +113,10 @@ namespace UnityEngine
 				Debug.LogWarning("The animation state " + animation + " could not be played because it couldn't be found!");
 				return false;
 			}
+			if (Running(state))
+			{
+				return true;
+			}
 			foreach (AnimationState other in states.Values)
 			{
 				other.playing = false;

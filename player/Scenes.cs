@@ -14,6 +14,7 @@ public static partial class Scenes
 		EngineHost.RegisterScene("AreaAction", AreaAction);
 		EngineHost.RegisterScene("Main7", Main7);
 		EngineHost.RegisterScene("HitAction3", HitAction3);
+		EngineHost.RegisterScene("Result", Result);
 	}
 
 	static void IxlatorLogo()

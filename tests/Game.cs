@@ -40,18 +40,32 @@ public sealed class Game : IDisposable
 		return session.Output(from);
 	}
 
-	/// <summary>Runs a static function inside the game's domain and gives its result.</summary>
+	/// <summary>Runs a function that captures nothing inside the game's domain and gives its
+	/// result.</summary>
 	public T Read<T>(Func<T> read)
 	{
+		return (T)ReadInGame(read, new object[0]);
+	}
+
+	/// <summary>The same with an argument handed into the game's domain.</summary>
+	public T Read<A, T>(A arg, Func<A, T> read)
+	{
+		return (T)ReadInGame(read, new object[] { arg });
+	}
+
+	object ReadInGame(Delegate read, object[] args)
+	{
 		domain.SetData("read", read);
+		domain.SetData("args", args);
 		domain.DoCallBack(ReadInGame);
-		return (T)domain.GetData("result");
+		return domain.GetData("result");
 	}
 
 	static void ReadInGame()
 	{
 		Delegate read = (Delegate)AppDomain.CurrentDomain.GetData("read");
-		AppDomain.CurrentDomain.SetData("result", read.DynamicInvoke());
+		object[] args = (object[])AppDomain.CurrentDomain.GetData("args");
+		AppDomain.CurrentDomain.SetData("result", read.DynamicInvoke(args));
 	}
 
 	public void Dispose()

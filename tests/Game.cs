@@ -13,6 +13,7 @@ public sealed class Game : IDisposable
 	readonly AppDomain domain;
 	readonly PlayerSession session;
 	public readonly string SaveFolder;
+	int printed;
 
 	public Game() : this(null, false)
 	{
@@ -29,15 +30,16 @@ public sealed class Game : IDisposable
 		session.Start(debug);
 	}
 
-	/// <summary>Carries out the commands and gives what the player printed meanwhile.</summary>
+	/// <summary>Carries out the commands and gives what the game printed since the last Run.</summary>
 	public string Run(params string[] commands)
 	{
-		int from = session.OutputCount;
 		foreach (string command in commands)
 		{
 			session.Execute(command);
 		}
-		return session.Output(from);
+		string output = session.Output(printed);
+		printed = session.OutputCount;
+		return output;
 	}
 
 	/// <summary>Runs a function that captures nothing inside the game's domain and gives its

@@ -15,6 +15,8 @@ public static partial class Scenes
 		EngineHost.RegisterScene("Main7", Main7);
 		EngineHost.RegisterScene("HitAction3", HitAction3);
 		EngineHost.RegisterScene("Result", Result);
+		EngineHost.RegisterScene("Library3", Library3);
+		EngineHost.RegisterScene("Credit", Credit);
 	}
 
 	static void IxlatorLogo()
@@ -41,7 +43,7 @@ public static partial class Scenes
 
 		GameObject sound = Build.Object("SoundManager");
 		SoundManager manager = sound.AddComponent<SoundManager>();
-		manager.bgmClips = Build.Clips(typeof(Enums.SoundListBGM), 90.0f);
+		manager.bgmClips = Build.Clips(typeof(Enums.SoundListBGM), 140.0f);
 		manager.seClips = Build.Clips(typeof(Enums.SoundListSE), 0.5f);
 		manager.voiceClips = Build.Clips(typeof(Enums.SoundListVoice), 1.5f);
 	}

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The prefabs that Resources.Load("Prefabs/...") gives, built once as templates.
+/// The prefabs that Resources.Load gives ("Prefabs/...", "Prefab/WWWText" and
+/// "DownloadTextureManager"), built once as templates.
 /// </summary>
 public static class Prefabs
 {
@@ -20,5 +21,7 @@ public static class Prefabs
 		EngineHost.RegisterPrefab("Prefabs/SaveAndLoad", delegate(GameObject go) { go.AddComponent<SaveAndLoad>(); });
 		EngineHost.RegisterPrefab("Prefabs/WWWTextManager", delegate(GameObject go) { go.AddComponent<WWWTextManager>(); });
 		EngineHost.RegisterPrefab("Prefabs/ApplicationHelper", delegate(GameObject go) { go.AddComponent<ApplicationHelper>(); });
+		EngineHost.RegisterPrefab("Prefab/WWWText", delegate(GameObject go) { go.AddComponent<WWWText>(); });
+		EngineHost.RegisterPrefab("DownloadTextureManager", delegate(GameObject go) { go.AddComponent<DownloadTextureManager>(); });
 	}
 }

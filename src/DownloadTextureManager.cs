@@ -31,7 +31,7 @@ public class DownloadTextureManager : MonoBehaviour {
 		// is found.
 		go = GameObject.Find("DownloadTextureManager(Clone)");
 		if (go == null) {
-			Instantiate(Resources.Load("DownloadTextureManager"));
+			go = (GameObject)Instantiate(Resources.Load("DownloadTextureManager"));
 		}
 	}
 

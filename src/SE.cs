@@ -77,9 +77,19 @@ public class SE : MonoBehaviour
 
 		// soundList and ajustVolume are indexed by (int)ID. Each ID that is played needs an
 		// AudioClip (or null) and a float at its index, or the index or the unboxing cast fails.
+		// No clip is registered for any ID, so each gets null, which plays nothing, and volume 1.
 		soundList.Clear();
 
 		ajustVolume.Clear();				
+
+		foreach (ID id in System.Enum.GetValues(typeof(ID)))
+		{
+			if (id != ID.Null)
+			{
+				soundList.Add(null);
+				ajustVolume.Add(1.0f);
+			}
+		}
 	}
 
 	/**

@@ -29,19 +29,12 @@ namespace UnityEngine
 		internal float startTime = -1.0f;
 		internal bool playing;
 
-		public float length { get { return clip.length; } }
-
 		public float time
 		{
 			get { return playing ? (Time.time - startTime) * speed : 0.0f; }
 			set { startTime = Time.time - (speed != 0 ? value / speed : 0); }
 		}
 
-		public float normalizedTime
-		{
-			get { return clip.length > 0 ? time / clip.length : 1.0f; }
-			set { time = value * clip.length; }
-		}
 	}
 
 	/// <summary>Plays its clips by name for their length; a looping clip plays until stopped.</summary>
@@ -92,12 +85,6 @@ namespace UnityEngine
 				}
 			}
 			return null;
-		}
-
-		public void AddClip(AnimationClip clip, string newName)
-		{
-			clip.name = newName;
-			clips.Add(clip);
 		}
 
 		public bool Play()

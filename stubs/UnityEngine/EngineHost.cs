@@ -27,6 +27,7 @@ namespace UnityEngine
 		static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		static List<Component> pendingAwake;
 		static string pendingLevel;
+		static bool pendingAdditive;
 
 		internal static bool buildingTemplate;
 		public static string loadedLevelName = "";
@@ -100,12 +101,20 @@ namespace UnityEngine
 			LoadNow(firstLevel);
 		}
 
-		internal static void LoadLevel(string name)
+		internal static void LoadLevel(string name, bool additive)
 		{
 			pendingLevel = name;
+			pendingAdditive = additive;
 		}
 
+		/// <summary>Builds the named scene; unless additive, after destroying every object not
+		/// kept by DontDestroyOnLoad.</summary>
 		static void LoadNow(string name)
+		{
+			LoadNow(name, false);
+		}
+
+		static void LoadNow(string name, bool additive)
 		{
 			Action build;
 			if (!scenes.TryGetValue(name, out build))
@@ -113,16 +122,19 @@ namespace UnityEngine
 				Debug.LogError("Level '" + name + "' couldn't be loaded because it is not in the scene table");
 				return;
 			}
-			foreach (GameObject go in Objects())
+			if (!additive)
 			{
-				if (go.transform.parent == null && !go.keepOnLoad)
+				foreach (GameObject go in Objects())
 				{
-					go.DestroyNow();
+					if (go.transform.parent == null && !go.keepOnLoad)
+					{
+						go.DestroyNow();
+					}
 				}
+				Objects();
+				loadedLevelName = name;
 			}
-			Objects();
-			loadedLevelName = name;
-			Trace("scene: " + name);
+			Trace("scene: " + name + (additive ? " (additive)" : ""));
 			pendingAwake = new List<Component>();
 			try
 			{
@@ -243,7 +255,6 @@ namespace UnityEngine
 		{
 			GameObject clone = new GameObject(source.name);
 			clone.tag = source.tag;
-			clone.layer = source.layer;
 			if (!source.activeSelf)
 			{
 				clone.SetActive(false);
@@ -533,7 +544,7 @@ namespace UnityEngine
 			{
 				string level = pendingLevel;
 				pendingLevel = null;
-				LoadNow(level);
+				LoadNow(level, pendingAdditive);
 			}
 		}
 
@@ -578,24 +589,6 @@ namespace UnityEngine
 			PlayerPrefs.Save();
 			quitRequested = true;
 			Trace("application: quit");
-		}
-
-		/// <summary>Finds an active object by name, as the player's commands name them.</summary>
-		public static GameObject FindByName(string name)
-		{
-			GameObject found = GameObject.Find(name);
-			if (found != null)
-			{
-				return found;
-			}
-			foreach (GameObject go in Objects())
-			{
-				if (go.activeInHierarchy && go.name == name)
-				{
-					return go;
-				}
-			}
-			return null;
 		}
 
 		public static GameObject[] AllObjects()

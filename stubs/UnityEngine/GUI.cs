@@ -15,12 +15,6 @@ namespace UnityEngine
 		public virtual int height { get { return texHeight; } set { texHeight = value; } }
 	}
 
-	public enum TextureFormat
-	{
-		ARGB32 = 5,
-		RGBA32 = 4,
-	}
-
 	public class Texture2D : Texture
 	{
 		Color[] pixels;
@@ -28,10 +22,6 @@ namespace UnityEngine
 		public Texture2D(int width, int height)
 		{
 			Resize(width, height);
-		}
-
-		public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height)
-		{
 		}
 
 		void Resize(int width, int height)
@@ -49,43 +39,14 @@ namespace UnityEngine
 			}
 		}
 
-		public Color GetPixel(int x, int y)
-		{
-			return pixels[Mathf.Clamp(y, 0, texHeight - 1) * texWidth + Mathf.Clamp(x, 0, texWidth - 1)];
-		}
-
 		public Color[] GetPixels()
 		{
 			return (Color[])pixels.Clone();
 		}
 
-		public Color[] GetPixels(int x, int y, int blockWidth, int blockHeight)
-		{
-			Color[] block = new Color[blockWidth * blockHeight];
-			for (int j = 0; j < blockHeight; j++)
-			{
-				for (int i = 0; i < blockWidth; i++)
-				{
-					block[j * blockWidth + i] = GetPixel(x + i, y + j);
-				}
-			}
-			return block;
-		}
-
 		public void SetPixels(Color[] colors)
 		{
 			Array.Copy(colors, pixels, Math.Min(colors.Length, pixels.Length));
-		}
-
-		public void SetPixels(int x, int y, int blockWidth, int blockHeight, Color[] colors)
-		{
-			for (int j = 0; j < blockHeight; j++)
-			{
-				for (int i = 0; i < blockWidth; i++)
-				{
-					SetPixel(x + i, y + j, colors[j * blockWidth + i]);
-				}
-			}
 		}
 
 		/// <summary>Nothing is uploaded: the pixels already stand as set.</summary>
@@ -118,7 +79,6 @@ namespace UnityEngine
 	public class GUIStyleState
 	{
 		public Color textColor = Color.black;
-		public Texture2D background;
 	}
 
 	public enum FontStyle
@@ -127,19 +87,6 @@ namespace UnityEngine
 		Bold = 1,
 		Italic = 2,
 		BoldAndItalic = 3,
-	}
-
-	public enum TextAnchor
-	{
-		UpperLeft = 0,
-		UpperCenter = 1,
-		UpperRight = 2,
-		MiddleLeft = 3,
-		MiddleCenter = 4,
-		MiddleRight = 5,
-		LowerLeft = 6,
-		LowerCenter = 7,
-		LowerRight = 8,
 	}
 
 	public class GUIContent
@@ -157,8 +104,6 @@ namespace UnityEngine
 		public Font font;
 		public int fontSize;
 		public FontStyle fontStyle;
-		public TextAnchor alignment;
-		public bool wordWrap;
 		public GUIStyleState normal = new GUIStyleState();
 
 		/// <summary>The text's size at its font size: a full-width character is as wide as the
@@ -181,21 +126,12 @@ namespace UnityEngine
 		}
 	}
 
-	public enum EventType
-	{
-		MouseDown = 0,
-		MouseUp = 1,
-		Repaint = 7,
-		Layout = 8,
-	}
-
+	/// <summary>The GUI event being handled: one pass of OnGUI a frame, so always the same.</summary>
 	public class Event
 	{
 		static Event frameEvent = new Event();
 
 		public static Event current { get { return frameEvent; } }
-
-		public EventType type { get { return EventType.Repaint; } }
 	}
 
 	public static class GUI

@@ -143,11 +143,6 @@ namespace UnityEngine
 			return found.Length > 0 ? found[0] : null;
 		}
 
-		public static T FindObjectOfType<T>() where T : Object
-		{
-			return (T)FindObjectOfType(typeof(T));
-		}
-
 		public static Object[] FindObjectsOfType(Type type)
 		{
 			List<Object> found = new List<Object>();
@@ -195,15 +190,11 @@ namespace UnityEngine
 		public Component GetComponent(Type type) { return owner.GetComponent(type); }
 		public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
 		public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>() { return owner.GetComponentsInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive) { return owner.GetComponentsInChildren<T>(includeInactive); }
 		public T GetComponentInParent<T>() { return owner.GetComponentInParent<T>(); }
-		public bool CompareTag(string tag) { return owner.CompareTag(tag); }
 
 		public void SendMessage(string methodName) { owner.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { owner.SendMessage(methodName, value); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) { owner.SendMessage(methodName, value, options); }
-		public void BroadcastMessage(string methodName) { owner.BroadcastMessage(methodName); }
 
 		internal override void DestroyNow()
 		{
@@ -303,11 +294,6 @@ namespace UnityEngine
 			EngineHost.StopCoroutines(this, null, methodName);
 		}
 
-		public void StopAllCoroutines()
-		{
-			EngineHost.StopCoroutines(this, null, null);
-		}
-
 		public static void print(object message)
 		{
 			Debug.Log(message);
@@ -327,7 +313,6 @@ namespace UnityEngine
 		internal bool isTemplate;
 		bool active = true;
 		public string tag = "Untagged";
-		public int layer;
 
 		public GameObject() : this("New Game Object")
 		{
@@ -393,11 +378,6 @@ namespace UnityEngine
 			}
 		}
 
-		public bool CompareTag(string tag)
-		{
-			return this.tag == tag;
-		}
-
 		public T AddComponent<T>() where T : Component
 		{
 			return (T)AddComponent(typeof(T));
@@ -429,18 +409,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public Component GetComponent(string typeName)
-		{
-			foreach (Component c in components)
-			{
-				if (c.GetType().Name == typeName && !c.destroyed)
-				{
-					return c;
-				}
-			}
-			return null;
-		}
-
 		public T[] GetComponents<T>()
 		{
 			List<T> found = new List<T>();
@@ -454,35 +422,27 @@ namespace UnityEngine
 			return found.ToArray();
 		}
 
+		/// <summary>The first active one, depth first, this object included.</summary>
 		public T GetComponentInChildren<T>()
 		{
-			T[] found = GetComponentsInChildren<T>(false);
-			return found.Length > 0 ? found[0] : default(T);
-		}
-
-		public T[] GetComponentsInChildren<T>()
-		{
-			return GetComponentsInChildren<T>(false);
-		}
-
-		public T[] GetComponentsInChildren<T>(bool includeInactive)
-		{
-			List<T> found = new List<T>();
-			CollectInChildren(this, includeInactive, found);
-			return found.ToArray();
-		}
-
-		static void CollectInChildren<T>(GameObject go, bool includeInactive, List<T> found)
-		{
-			if (!includeInactive && !go.activeInHierarchy)
+			if (!activeInHierarchy)
 			{
-				return;
+				return default(T);
 			}
-			found.AddRange(go.GetComponents<T>());
-			foreach (Transform child in go.transform.children)
+			T[] own = GetComponents<T>();
+			if (own.Length > 0)
 			{
-				CollectInChildren(child.gameObject, includeInactive, found);
+				return own[0];
 			}
+			foreach (Transform child in transform.children)
+			{
+				T found = child.gameObject.GetComponentInChildren<T>();
+				if (found != null)
+				{
+					return found;
+				}
+			}
+			return default(T);
 		}
 
 		public T GetComponentInParent<T>()
@@ -526,15 +486,6 @@ namespace UnityEngine
 			if (!received && options == SendMessageOptions.RequireReceiver)
 			{
 				Debug.LogError("SendMessage " + methodName + " has no receiver on " + name);
-			}
-		}
-
-		public void BroadcastMessage(string methodName)
-		{
-			SendMessage(methodName, null, SendMessageOptions.DontRequireReceiver);
-			foreach (Transform child in transform.children.ToArray())
-			{
-				child.gameObject.BroadcastMessage(methodName);
 			}
 		}
 
@@ -590,37 +541,23 @@ namespace UnityEngine
 
 		public static GameObject FindWithTag(string tag)
 		{
-			return FindGameObjectWithTag(tag);
-		}
-
-		public static GameObject FindGameObjectWithTag(string tag)
-		{
-			GameObject[] found = FindGameObjectsWithTag(tag);
-			return found.Length > 0 ? found[0] : null;
-		}
-
-		public static GameObject[] FindGameObjectsWithTag(string tag)
-		{
-			List<GameObject> found = new List<GameObject>();
 			foreach (GameObject go in EngineHost.Objects())
 			{
 				if (go.activeInHierarchy && go.tag == tag)
 				{
-					found.Add(go);
+					return go;
 				}
 			}
-			return found.ToArray();
+			return null;
 		}
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal List<Transform> children = new List<Transform>();
 		Transform parentTransform;
 		public Vector3 localPosition;
 		public Vector3 localScale = Vector3.one;
-		public Quaternion localRotation = Quaternion.identity;
-		public Vector3 localEulerAngles;
 
 		public Transform parent
 		{
@@ -647,18 +584,6 @@ namespace UnityEngine
 			set { localPosition = parentTransform == null ? value : value - parentTransform.position; }
 		}
 
-		public Quaternion rotation
-		{
-			get { return localRotation; }
-			set { localRotation = value; }
-		}
-
-		public Vector3 eulerAngles
-		{
-			get { return localEulerAngles; }
-			set { localEulerAngles = value; }
-		}
-
 		public Vector3 lossyScale
 		{
 			get
@@ -677,46 +602,6 @@ namespace UnityEngine
 			get { return parentTransform == null ? this : parentTransform.root; }
 		}
 
-		public int childCount { get { return children.Count; } }
-
-		public Transform GetChild(int index)
-		{
-			return children[index];
-		}
-
-		public Transform Find(string name)
-		{
-			Transform t = this;
-			foreach (string part in name.Split('/'))
-			{
-				Transform next = null;
-				foreach (Transform child in t.children)
-				{
-					if (child.name == part)
-					{
-						next = child;
-						break;
-					}
-				}
-				if (next == null)
-				{
-					return null;
-				}
-				t = next;
-			}
-			return t;
-		}
-
-		public Transform FindChild(string name)
-		{
-			return Find(name);
-		}
-
-		public void SetParent(Transform parent)
-		{
-			this.parent = parent;
-		}
-
 		public void Translate(Vector3 translation)
 		{
 			localPosition += translation;
@@ -727,19 +612,5 @@ namespace UnityEngine
 			Translate(new Vector3(x, y, z));
 		}
 
-		public void Rotate(Vector3 eulerAngles)
-		{
-			localEulerAngles += eulerAngles;
-		}
-
-		public void Rotate(float x, float y, float z)
-		{
-			Rotate(new Vector3(x, y, z));
-		}
-
-		public IEnumerator GetEnumerator()
-		{
-			return children.ToArray().GetEnumerator();
-		}
 	}
 }

@@ -109,12 +109,8 @@ namespace UnityEngine
 	public enum KeyCode
 	{
 		None = 0,
-		Backspace = 8,
-		Return = 13,
 		Escape = 27,
-		Space = 32,
 		A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-		Menu = 319,
 	}
 
 	public static class Screen
@@ -137,7 +133,6 @@ namespace UnityEngine
 	{
 		OSXPlayer = 1,
 		WindowsPlayer = 2,
-		IPhonePlayer = 8,
 		Android = 11,
 		LinuxPlayer = 13,
 	}
@@ -145,7 +140,6 @@ namespace UnityEngine
 	public enum LogType
 	{
 		Error = 0,
-		Assert = 1,
 		Warning = 2,
 		Log = 3,
 		Exception = 4,
@@ -180,12 +174,12 @@ namespace UnityEngine
 
 		public static void LoadLevel(string name)
 		{
-			EngineHost.LoadLevel(name);
+			EngineHost.LoadLevel(name, false);
 		}
 
 		public static void LoadLevelAdditive(string name)
 		{
-			EngineHost.LoadLevel(name);
+			EngineHost.LoadLevel(name, true);
 		}
 
 		public static void Quit()
@@ -269,6 +263,7 @@ namespace UnityEngine
 
 		public static void Disconnect()
 		{
+			EngineHost.Trace("network: disconnect");
 		}
 	}
 
@@ -435,10 +430,6 @@ namespace UnityEngine
 	}
 
 	public sealed class HideInInspector : Attribute
-	{
-	}
-
-	public sealed class SerializeField : Attribute
 	{
 	}
 }

@@ -17,7 +17,6 @@ namespace UnityEngine
 		}
 
 		public static Vector2 zero { get { return new Vector2(0, 0); } }
-		public static Vector2 one { get { return new Vector2(1, 1); } }
 		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
 
 		public static Vector2 Lerp(Vector2 a, Vector2 b, float t)
@@ -65,13 +64,8 @@ namespace UnityEngine
 			this.z = z;
 		}
 
-		public Vector3(float x, float y) : this(x, y, 0)
-		{
-		}
-
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
-		public static Vector3 up { get { return new Vector3(0, 1, 0); } }
 		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
 
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
@@ -146,7 +140,6 @@ namespace UnityEngine
 		public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f); } }
 		public static Color red { get { return new Color(1, 0, 0); } }
 		public static Color green { get { return new Color(0, 1, 0); } }
-		public static Color clear { get { return new Color(0, 0, 0, 0); } }
 
 		public static bool operator ==(Color a, Color b) { return a.r == b.r && a.g == b.g && a.b == b.b && a.a == b.a; }
 		public static bool operator !=(Color a, Color b) { return !(a == b); }
@@ -238,18 +231,6 @@ namespace UnityEngine
 				return m;
 			}
 		}
-
-		public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
-		{
-			Matrix4x4 m = identity;
-			m.m00 = s.x;
-			m.m11 = s.y;
-			m.m22 = s.z;
-			m.m03 = pos.x;
-			m.m13 = pos.y;
-			m.m23 = pos.z;
-			return m;
-		}
 	}
 
 	public static class Mathf
@@ -289,7 +270,7 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static System.Random generator = new System.Random();
+		static readonly System.Random generator = new System.Random();
 
 		/// <summary>A whole number from min up to max, max left out.</summary>
 		public static int Range(int min, int max)
@@ -301,12 +282,6 @@ namespace UnityEngine
 		public static float Range(float min, float max)
 		{
 			return min + (float)generator.NextDouble() * (max - min);
-		}
-
-		/// <summary>The host's seed, so that a run can be repeated.</summary>
-		public static int seed
-		{
-			set { generator = new System.Random(value); }
 		}
 	}
 }

@@ -43,6 +43,7 @@ namespace UnityEngine
 	public class WWW : IDisposable
 	{
 		readonly string requestUrl;
+		HttpWebRequest request;
 		volatile bool done;
 		byte[] result = new byte[0];
 		string failure;
@@ -93,7 +94,7 @@ namespace UnityEngine
 		{
 			try
 			{
-				HttpWebRequest request = (HttpWebRequest)WebRequest.Create(requestUrl);
+				request = (HttpWebRequest)WebRequest.Create(requestUrl);
 				if (postData != null)
 				{
 					request.Method = "POST";
@@ -157,8 +158,13 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>Gives up a request still under way.</summary>
 		public void Dispose()
 		{
+			if (request != null && !done)
+			{
+				request.Abort();
+			}
 		}
 
 		public static string EscapeURL(string s)
@@ -222,6 +228,7 @@ namespace UnityEngine
 
 		public void Dispose()
 		{
+			EngineHost.Trace("java: " + className + ".Dispose()");
 		}
 	}
 

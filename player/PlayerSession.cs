@@ -24,7 +24,7 @@ public class PlayerSession : MarshalByRefObject
 
 	static string FindRoot()
 	{
-		for (DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
+		for (DirectoryInfo dir = new DirectoryInfo(Path.GetDirectoryName(typeof(PlayerSession).Assembly.Location)); dir != null; dir = dir.Parent)
 		{
 			if (Directory.Exists(Path.Combine(Path.Combine(dir.FullName, "Assets"), "StreamingAssets")))
 			{

@@ -19,6 +19,25 @@ public static partial class Scenes
 		EngineHost.RegisterScene("Credit", Credit);
 	}
 
+	/// <summary>The object whose Move handlers the scene's buttons call.</summary>
+	static GameObject Move()
+	{
+		GameObject move = Build.Object("Move");
+		move.AddComponent<Move>();
+		return move;
+	}
+
+	/// <summary>ItemCount with its bait and potion labels.</summary>
+	static ItemCount Items()
+	{
+		GameObject items = Build.Object("ItemCount");
+		ItemCount itemCount = items.AddComponent<ItemCount>();
+		itemCount.makieLabel = Build.Label("MakieCount", items.transform, "");
+		itemCount.healItemLabel = Build.Label("PotionCount", items.transform, "");
+		itemCount.maxHealItemLabel = Build.Label("PotionMax", items.transform, "");
+		return itemCount;
+	}
+
 	static void IxlatorLogo()
 	{
 		GameObject logo = Build.Object("IxlatorLogo");
@@ -50,8 +69,7 @@ public static partial class Scenes
 
 	static void StartAdtest()
 	{
-		GameObject move = Build.Object("Move");
-		move.AddComponent<Move>();
+		GameObject move = Move();
 
 		GameObject title = Build.Object("StartScene");
 		StartSceneScript script = title.AddComponent<StartSceneScript>();

@@ -4,8 +4,7 @@ public static partial class Scenes
 {
 	static void AreaSelect()
 	{
-		GameObject move = Build.Object("Move");
-		move.AddComponent<Move>();
+		Move();
 
 		GameObject scene = Build.Object("AreaSelect");
 		AreaSelect script = scene.AddComponent<AreaSelect>();
@@ -43,11 +42,7 @@ public static partial class Scenes
 		Build.Animation(script.openCommnetObject, 2.0f, "OpenCommentAnim");
 		script.openCommnetLabel = Build.Label("OpenCommentLabel", script.openCommnetObject.transform, "");
 
-		GameObject items = Build.Object("ItemCount");
-		ItemCount itemCount = items.AddComponent<ItemCount>();
-		itemCount.makieLabel = Build.Label("MakieCount", items.transform, "");
-		itemCount.healItemLabel = Build.Label("PotionCount", items.transform, "");
-		itemCount.maxHealItemLabel = Build.Label("PotionMax", items.transform, "");
+		GameObject items = Items().gameObject;
 
 		GameObject lives = Build.Object("LifeCount");
 		LifeCount lifeCount = lives.AddComponent<LifeCount>();

@@ -4,8 +4,7 @@ public static partial class Scenes
 {
 	static void AreaAction()
 	{
-		GameObject move = Build.Object("Move");
-		move.AddComponent<Move>();
+		GameObject move = Move();
 		Build.Button("ReturnButton", null, move, "MoveAreaSelect");
 
 		GameObject scene = Build.Object("AreaAction");
@@ -29,8 +28,7 @@ public static partial class Scenes
 
 	static void Main7()
 	{
-		GameObject move = Build.Object("Move");
-		move.AddComponent<Move>();
+		Move();
 
 		GameObject cameraObject = Build.Object("Camera");
 		cameraObject.AddComponent<Camera>();
@@ -129,21 +127,14 @@ public static partial class Scenes
 		GameObject makie = Build.Button("MakieButton", null, null, "MakieButtonPush").gameObject;
 		makie.AddComponent<ParticleSystem>();
 		MakieButton bait = makie.AddComponent<MakieButton>();
-		bait.makieLabel = Build.Label("MakieCount", makie.transform, "");
+		bait.makieLabel = Items().makieLabel;
 		bait.makieSprite = Build.Sprite("MakieSprite", makie.transform, "makie");
 		Build.Animation(bait.makieSprite.gameObject, 1.0f, "MakieEffect");
-
-		GameObject items = Build.Object("ItemCount");
-		ItemCount itemCount = items.AddComponent<ItemCount>();
-		itemCount.makieLabel = bait.makieLabel;
-		itemCount.healItemLabel = Build.Label("PotionCount", items.transform, "");
-		itemCount.maxHealItemLabel = Build.Label("PotionMax", items.transform, "");
 	}
 
 	static void HitAction3()
 	{
-		GameObject move = Build.Object("Move");
-		move.AddComponent<Move>();
+		GameObject move = Move();
 
 		GameObject scene = Build.Object("HitAction");
 		HitAction script = scene.AddComponent<HitAction>();

@@ -4,8 +4,7 @@ public static partial class Scenes
 {
 	static void Library3()
 	{
-		GameObject move = Build.Object("Move");
-		move.AddComponent<Move>();
+		Move();
 
 		GameObject scene = Build.Object("Library");
 		Library script = scene.AddComponent<Library>();
@@ -64,8 +63,7 @@ public static partial class Scenes
 
 	static void Credit()
 	{
-		GameObject move = Build.Object("Move");
-		move.AddComponent<Move>();
+		GameObject move = Move();
 		Build.Button("BackButton", null, move, "MoveTop");
 		Build.Object("Credit").AddComponent<Credit>();
 

@@ -4,8 +4,7 @@ public static partial class Scenes
 {
 	static void Result()
 	{
-		GameObject move = Build.Object("Move");
-		move.AddComponent<Move>();
+		GameObject move = Move();
 		Build.Button("TitleButton", null, move, "MoveTop");
 		Build.Button("AreaSelectButton", null, move, "MoveAreaSelect");
 
@@ -30,10 +29,6 @@ public static partial class Scenes
 		Build.Animation(script.rewardPanel, 1.0f, "UI_Dialog_Reward", "UI_Dialog_Reward_Return");
 		script.rewardLabel = Build.Label("RewardLabel", script.rewardPanel.transform, "");
 
-		GameObject items = Build.Object("ItemCount");
-		ItemCount itemCount = items.AddComponent<ItemCount>();
-		itemCount.makieLabel = Build.Label("MakieCount", items.transform, "");
-		itemCount.healItemLabel = Build.Label("PotionCount", items.transform, "");
-		itemCount.maxHealItemLabel = Build.Label("PotionMax", items.transform, "");
+		Items();
 	}
 }

@@ -159,7 +159,7 @@ public static partial class Scenes
 		Build.Animation(gauge, 0.5f, "tension_trans2", "tension_trans3");
 		gauge.AddComponent<AnimTensionGauge>();
 
-		GameObject ring = Build.Object("Ring");
+		GameObject ring = Build.Sprite("Ring", null, "ui_timing_ring").gameObject;
 		ring.transform.localScale = new Vector3(1.2f, 1.2f, 1);
 		CircleButton circle = ring.AddComponent<CircleButton>();
 		circle.scaleRange = 1.0f;

@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The `screen` command: the NGUI widgets of the active objects (label text, sprite name, button
-/// state, tints other than white), the sprites and textures of their renderers, then what the
+/// The `screen` command: the NGUI widgets of the active objects (label text, sprite name and scale
+/// other than 1, button state, tints other than white), the sprites and textures of their renderers, then what the
 /// OnGUI calls drew in the last frame.
 /// </summary>
 public static class ScreenPrinter
@@ -30,7 +30,7 @@ public static class ScreenPrinter
 			}
 			else if (sprite != null && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName))
 			{
-				EngineHost.Trace("  sprite " + go.name + ": " + sprite.spriteName + Tint(sprite));
+				EngineHost.Trace("  sprite " + go.name + ": " + sprite.spriteName + Tint(sprite) + Scale(go.transform));
 			}
 			Renderer renderer = go.GetComponent<Renderer>();
 			if (renderer is SpriteRenderer && ((SpriteRenderer)renderer).sprite != null)
@@ -46,6 +46,11 @@ public static class ScreenPrinter
 		{
 			EngineHost.Trace("  gui " + draw);
 		}
+	}
+
+	static string Scale(Transform transform)
+	{
+		return transform.localScale == Vector3.one ? "" : string.Format(" scale {0:F2}", transform.localScale.x);
 	}
 
 	static string Tint(UIWidget widget)

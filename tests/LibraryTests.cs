@@ -31,6 +31,26 @@ public class LibraryTests
 	}
 
 	[Fact]
+	public void TheCountsCarryIntoTheNextRunsBook()
+	{
+		string folder;
+		using (Game game = new Game())
+		{
+			folder = game.SaveFolder;
+			game.Run("wait 15");
+			ResultTests.Land(game, 4);
+			ResultTests.Land(game, 4);
+			game.Run("quit");
+		}
+		using (Game game = new Game(folder, false))
+		{
+			string book = game.Run("wait 15", "tap LibraryButton", "wait 1", "screen");
+			Assert.Contains("label Slot4Count: 2", book);
+			Assert.Contains("label Slot4Name: Wig 004", book);
+		}
+	}
+
+	[Fact]
 	public void APickedWigShowsItsDescriptionAndRewards()
 	{
 		using (Game game = new Game())

@@ -156,15 +156,20 @@ namespace UnityEngine
 
 		internal static void ComponentAdded(Component c)
 		{
-			if (c.gameObject.isTemplate)
+			if (!c.gameObject.isTemplate && (pendingAwake != null || c.gameObject.activeInHierarchy))
 			{
-				return;
+				WakeOrDefer(c);
 			}
+		}
+
+		/// <summary>Awake now, or, while a scene is being built, once all of it stands.</summary>
+		static void WakeOrDefer(Component c)
+		{
 			if (pendingAwake != null)
 			{
 				pendingAwake.Add(c);
 			}
-			else if (c.gameObject.activeInHierarchy)
+			else
 			{
 				Wake(c);
 			}
@@ -192,14 +197,7 @@ namespace UnityEngine
 			}
 			foreach (Component c in go.components.ToArray())
 			{
-				if (pendingAwake != null)
-				{
-					pendingAwake.Add(c);
-				}
-				else
-				{
-					Wake(c);
-				}
+				WakeOrDefer(c);
 			}
 			foreach (Transform child in go.transform.children.ToArray())
 			{
@@ -215,14 +213,7 @@ namespace UnityEngine
 				{
 					if (!awoken.Contains(c))
 					{
-						if (pendingAwake != null)
-						{
-							pendingAwake.Add(c);
-						}
-						else
-						{
-							Wake(c);
-						}
+						WakeOrDefer(c);
 					}
 					else if (!(c is Behaviour) || ((Behaviour)c).enabled)
 					{

@@ -20,6 +20,7 @@ public class AreaSelectTests
 			Assert.Equal(9, game.Read(() => LifeCount.life));
 			Assert.Equal(Enums.Location.Shinbashi, game.Read(() => GlobalData.selectLocation));
 			Assert.True(game.Read(() => GlobalData.selectStageCharacters1.Count >= 3 && GlobalData.selectStageCharacters4.Count >= 3));
+			Assert.Contains("label Life: 9", game.Run("tap ReturnButton", "wait 2", "screen"));
 		}
 	}
 

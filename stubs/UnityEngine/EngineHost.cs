@@ -151,6 +151,7 @@ namespace UnityEngine
 						Wake(c);
 					}
 				}
+				DestroyDue();
 			}
 		}
 
@@ -523,6 +524,19 @@ namespace UnityEngine
 					Call(b, "OnGUI");
 				}
 			}
+			DestroyDue();
+			if (pendingLevel != null)
+			{
+				string level = pendingLevel;
+				pendingLevel = null;
+				LoadNow(level, pendingAdditive);
+			}
+		}
+
+		/// <summary>Carries out the destroys whose time has come: at the end of each frame, and
+		/// once a scene stands, so that what its Awakes destroy gets no Start.</summary>
+		static void DestroyDue()
+		{
 			foreach (KeyValuePair<Object, float> pair in pendingDestroy.ToArray())
 			{
 				if (Time.time >= pair.Value)
@@ -530,12 +544,6 @@ namespace UnityEngine
 					pendingDestroy.Remove(pair);
 					pair.Key.DestroyNow();
 				}
-			}
-			if (pendingLevel != null)
-			{
-				string level = pendingLevel;
-				pendingLevel = null;
-				LoadNow(level, pendingAdditive);
 			}
 		}
 

@@ -26,7 +26,9 @@ public class FishingTests
 		using (Game game = AtAreaAction())
 		{
 			string panels = game.Run("wait 1", "screen");
-			Assert.Contains("sprite RareGlow1: rare_glow tint RGBA(", panels);
+			int rare = game.Read(() => new[] { GlobalData.selectStageCharacters1, GlobalData.selectStageCharacters2,
+				GlobalData.selectStageCharacters3, GlobalData.selectStageCharacters4 }.ToList().FindIndex(list => list.Any(chara => chara.id > 3)));
+			Assert.Contains("sprite RareGlow" + (rare + 1) + ": rare_glow tint RGBA(", panels);
 			Assert.DoesNotContain("tint RGBA(1.000, 1.000, 1.000", panels);
 
 			string cast = game.Run("tap Area2", "wait 2");

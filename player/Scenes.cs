@@ -54,7 +54,9 @@ public static partial class Scenes
 		}
 
 		Build.Object("TextRead").AddComponent<TextRead>();
-		Build.Object("ScreenResolution").AddComponent<ScreenResolution>();
+		ScreenResolution resolution = Build.Object("ScreenResolution").AddComponent<ScreenResolution>();
+		resolution.ScreenWidth = 960;
+		resolution.ScreenHeight = 640;
 		if (Debug.isDebugBuild)
 		{
 			Build.Object("FpsCounter").AddComponent<FpsCounter>();

@@ -65,7 +65,7 @@ public class AreaAction : BaseScene
         var obj01 = this.GetComponent<CharaDataObjects>();
         var setEntity01 = GameObject.Find("Area1");
         obj01 = setEntity01.AddComponent<CharaDataObjects>();
-        obj01 = (CharaDataObjects)FindObjectOfType(typeof(CharaDataObjects));
+        obj01 = setEntity01.GetComponent<CharaDataObjects>();
         // SetCharaDatas must run before IsRareChara and CharaMaxRarity, since both read the
         // charaDatas list it builds.
         obj01.SetCharaDatas(Enums.LotteryFrame.LotteryFrame1);
@@ -80,7 +80,7 @@ public class AreaAction : BaseScene
         var obj02 = this.GetComponent<CharaDataObjects>();
         var setEntity02 = GameObject.Find("Area2");
         obj02 = setEntity02.AddComponent<CharaDataObjects>();
-        obj02 = (CharaDataObjects)FindObjectOfType(typeof(CharaDataObjects));
+        obj02 = setEntity02.GetComponent<CharaDataObjects>();
         obj02.SetCharaDatas(Enums.LotteryFrame.LotteryFrame2);
         isRareChara[1] = obj02.IsRareChara();
         charaMaxRare[1] = obj02.CharaMaxRarity();
@@ -93,7 +93,7 @@ public class AreaAction : BaseScene
         var obj03 = this.GetComponent<CharaDataObjects>();
         var setEntity03 = GameObject.Find("Area3");
         obj03 = setEntity03.AddComponent<CharaDataObjects>();
-        obj03 = (CharaDataObjects)FindObjectOfType(typeof(CharaDataObjects));
+        obj03 = setEntity03.GetComponent<CharaDataObjects>();
         obj03.SetCharaDatas(Enums.LotteryFrame.LotteryFrame3);
         isRareChara[2] = obj03.IsRareChara();
         charaMaxRare[2] = obj03.CharaMaxRarity();
@@ -106,7 +106,7 @@ public class AreaAction : BaseScene
         var obj04 = this.GetComponent<CharaDataObjects>();
         var setEntity04 = GameObject.Find("Area4");
         obj04 = setEntity04.AddComponent<CharaDataObjects>();
-        obj04 = (CharaDataObjects)FindObjectOfType(typeof(CharaDataObjects));
+        obj04 = setEntity04.GetComponent<CharaDataObjects>();
         obj04.SetCharaDatas(Enums.LotteryFrame.LotteryFrame4);
         isRareChara[3] = obj04.IsRareChara();
         charaMaxRare[3] = obj04.CharaMaxRarity();

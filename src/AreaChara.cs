@@ -144,8 +144,7 @@ public class AreaChara : MonoBehaviour {
 		int lotteryCount = 0;
 		// A redrawn name that is already queued does not count toward j. The draw count caps the
 		// loop: 5 draws outside fever, and 20 in fever. With five or more candidates in fever, the
-		// loop also needs one success before it stops, so with no weighted candidate left it keeps
-		// drawing.
+		// loop also needs one success before it stops, unless no weighted candidate is left.
 		while (j < num) {
 			var lotWinningCharaName = lottery(charaDict);
 
@@ -184,7 +183,7 @@ public class AreaChara : MonoBehaviour {
 				}
 				else
 				{
-					if (lotteryCount >= 20 && j > 0)
+					if (lotteryCount >= 20 && (j > 0 || charaDict.All(chara => chara.Value <= 0 || charaNames.Contains(chara.Key))))
 					{
 						break;
 					}
@@ -264,11 +263,13 @@ public class AreaChara : MonoBehaviour {
 	/// <summary>
 	/// 確率設定で抽選
 	/// </summary>
+	/// <summary>
+	/// One generator for every draw: new ones made in the same clock tick would repeat a number.
+	/// </summary>
+	private static System.Random random = new System.Random();//ランダム関数インスタンス生成
+
 	public static string lottery(Dictionary<string, int> aCharaDict)
 	{
-		// A new Random per call is seeded from the clock, so rapid calls can repeat the same
-		// number.
-		System.Random random = new System.Random();//ランダム関数インスタンス生成
 		//0~各確率の合算値未満の範囲で乱数を生成
 		int rndNum = random.Next(0, aCharaDict.Values.Sum());
 

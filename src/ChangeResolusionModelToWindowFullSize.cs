@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Scales this object in Awake to the world point that the screen size maps to through the "Camera"
-/// object's viewport, replacing only the axes whose flags are set.
+/// Scales this object in Awake to the world point of the top-right corner of the "Camera" object's
+/// viewport, replacing only the axes whose flags are set.
 /// </summary>
 public class ChangeResolusionModelToWindowFullSize : MonoBehaviour
 {
@@ -11,7 +11,7 @@ public class ChangeResolusionModelToWindowFullSize : MonoBehaviour
     void Awake()
     {
         var mainCamera = GameObject.Find("Camera").GetComponent<Camera>();
-        Vector2 res = mainCamera.ViewportToWorldPoint(new Vector2(Screen.width, Screen.height));
+        Vector2 res = mainCamera.ViewportToWorldPoint(new Vector2(1, 1));
         Debug.Log(res);
         var v = res;
         var myTransform = this.transform;

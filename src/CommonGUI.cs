@@ -256,7 +256,7 @@ public class CommonGUI : GUIHelper
 		}
 
 		// ボタンエフェクト中でない場合
-		if(!BtnEffectManager.IsEffect(absPosition, imageOff, imageOn) && !isDisable)
+		if(!BtnEffectManager.IsEffect(GUIHelper.GetAbsPositionBtnEffect(displayPos), imageOff, imageOn) && !isDisable)
 		{
 			// かぶせるタイプの場合&&押されてる場合
 			if(isHoverPileup)
@@ -265,7 +265,7 @@ public class CommonGUI : GUIHelper
 				{
 					// Drawn on top of the base image so the base stays visible through the
 					// semi-transparent hover layer.
-					GUIHelper.DrawTexture(displayPos, imageHover, rolloverAlpha);
+					GUIHelper.DrawTexture(position, imageHover, rolloverAlpha);
 				}
 			}
 		}

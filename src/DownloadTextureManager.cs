@@ -58,10 +58,11 @@ public class DownloadTextureManager : MonoBehaviour {
 				string url = tmp.url;
 				downloadList.RemoveAt(0);
 
-				// Another caller may have cached this url while it sat in the queue.
+				// Another caller may have cached this url while it sat in the queue; when it was the
+				// last one, the batch still finishes.
 				if (TextureCache.Get(group_id, url) != null) {
 					// 既に存在
-					continue;
+					goto CheckFinish;
 				}
 
 				string urlLog = url;
@@ -138,6 +139,7 @@ public class DownloadTextureManager : MonoBehaviour {
 				}
 
 				// ダウンロードの完了检出
+				CheckFinish:
 				if (0 == downloadList.Count) {
 					// The callback fires only once the queue is empty after an item is processed,
 					// not after every item.

@@ -9,6 +9,7 @@ public class FPS {
 	private static float accum = 0; // FPS accumulated over the interval
 	private static int frames = 0; // Frames drawn over the interval
 	private static float timeleft; // Left time for current interval
+	private static float fps = 0; // FPS of the last completed interval
 
 	// FPS初期化
 	public static void Init() {
@@ -26,8 +27,8 @@ public class FPS {
 		++frames;
 		// 更新間隔が初期化された場合
 		if (timeleft <= 0) {
-			// Clearing at the end of each interval means Draw right after a reset divides 0 by 0
-			// and shows NaN.
+			// The completed interval's average is kept for Draw before the sums are cleared.
+			fps = accum / frames;
 			timeleft = updateInterval; // 更新間隔格納変数初期化 
 			accum = 0; // fps格納変数初期化
 			frames = 0; // 何フレーム目かを格納する変数初期化
@@ -35,7 +36,7 @@ public class FPS {
 	}
 	// FPS描画
 	public static void Draw(float x, float y, int fontSize, GUIHelper.TextAlign align) {
-		// Shows the running average of the current interval, not the last completed one.
-		GUIHelper.LabelOutline(new Vector2(x, y), string.Empty + (accum/frames).ToString("f2") + " FPS", fontSize, Color.white, Color.black, align, false, false);
+		// Shows the average of the last completed interval.
+		GUIHelper.LabelOutline(new Vector2(x, y), string.Empty + fps.ToString("f2") + " FPS", fontSize, Color.white, Color.black, align, false, false);
 	}
 }

@@ -23,9 +23,8 @@ public class FloatHelper
 	public static Vector2 Lerp(Vector2 from, Vector2 to, float t, float threshold)
 	{
 		Vector2 res = Vector2.Lerp (from, to, t);
-		// Tests the length of the result itself, not its distance to to, so it snaps only when the
-		// result is near the origin.
-		if (res.magnitude < threshold)
+		// Snaps to to once the result is within threshold of it, as the float form does.
+		if ((res - to).magnitude < threshold)
 		{
 			res = to;
 		}
@@ -35,7 +34,7 @@ public class FloatHelper
 	public static Vector3 Lerp(Vector3 from, Vector3 to, float t, float threshold)
 	{
 		Vector3 res = Vector3.Lerp (from, to, t);
-		if (res.magnitude < threshold)
+		if ((res - to).magnitude < threshold)
 		{
 			res = to;
 		}

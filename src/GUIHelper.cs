@@ -458,7 +458,10 @@ public class GUIHelper
         float addX = 0;
         float addY = 0;
 
-        foreach ( Rect area in rectGroupStackGUI )
+        // The stack gives the innermost group first, so it is walked from the outermost.
+        object[] areas = rectGroupStackGUI.ToArray();
+        System.Array.Reverse( areas );
+        foreach ( Rect area in areas )
         {
             minX = area.x + addX;
             maxX = area.xMax + addX;
@@ -549,8 +552,8 @@ public class GUIHelper
     /// <summary>
     /// With clipping on, the part of the image outside the current clip area is cut from both the
     /// screen rect and the source rect by the same amount, so the image is cropped rather than
-    /// squashed. Only one horizontal and one vertical side is clipped, and the cut amount is in
-    /// screen pixels but also taken from texture pixels, so it matches only at scale 1.
+    /// squashed. Only one horizontal and one vertical side is clipped, and the cut amount, in
+    /// screen pixels, is turned into texture pixels for the source rect.
     /// </summary>
     public static void DrawTexture ( Rect dstRect, Texture2D image, Rect srcRect, bool isDisable, Color color, bool isCliping )
     {
@@ -573,12 +576,15 @@ public class GUIHelper
         {
             float margin = 0;
             Rect drawRange = GetClipRect( margin );
+            // Texture pixels to one screen pixel
+            float texPerDstX = srcRect.width / dstAbsRect.width;
+            float texPerDstY = srcRect.height / dstAbsRect.height;
 
             // 左
             if ( dstAbsRect.xMin < drawRange.xMin )
             {
-                srcRect.width -= drawRange.xMin - dstAbsRect.xMin;
-                srcRect.x += drawRange.xMin - dstAbsRect.xMin;
+                srcRect.width -= ( drawRange.xMin - dstAbsRect.xMin ) * texPerDstX;
+                srcRect.x += ( drawRange.xMin - dstAbsRect.xMin ) * texPerDstX;
 
                 dstRect.width -= drawRange.xMin - dstAbsRect.xMin;
                 dstRect.x += drawRange.xMin - dstAbsRect.xMin;
@@ -586,7 +592,7 @@ public class GUIHelper
             // 右
             else if ( dstAbsRect.xMax > drawRange.xMax )
             {
-                srcRect.width -= dstAbsRect.xMax - drawRange.xMax;
+                srcRect.width -= ( dstAbsRect.xMax - drawRange.xMax ) * texPerDstX;
 
                 dstRect.width -= dstAbsRect.xMax - drawRange.xMax;
             }
@@ -594,7 +600,7 @@ public class GUIHelper
             // 上
             if ( dstAbsRect.yMin < drawRange.yMin )
             {
-                srcRect.height -= drawRange.yMin - dstAbsRect.yMin;
+                srcRect.height -= ( drawRange.yMin - dstAbsRect.yMin ) * texPerDstY;
 
                 dstRect.height -= drawRange.yMin - dstAbsRect.yMin;
                 dstRect.y += drawRange.yMin - dstAbsRect.yMin;
@@ -602,8 +608,8 @@ public class GUIHelper
             // 下
             else if ( dstAbsRect.yMax > drawRange.yMax )
             {
-                srcRect.height -= dstAbsRect.yMax - drawRange.yMax;
-                srcRect.y += dstAbsRect.yMax - drawRange.yMax;
+                srcRect.height -= ( dstAbsRect.yMax - drawRange.yMax ) * texPerDstY;
+                srcRect.y += ( dstAbsRect.yMax - drawRange.yMax ) * texPerDstY;
 
                 dstRect.height -= dstAbsRect.yMax - drawRange.yMax;
             }
@@ -690,9 +696,7 @@ public class GUIHelper
     // 指定位置から画像のサイズで描画(拡大縮小)
     public static void DrawTextureScale ( Rect position, Texture2D image, Vector2 scale, Vector2 pivot )
     {
-        // This overload passes isDisable as true, so images drawn through it come out at half
-        // alpha.
-        DrawTextureScale( position, image, scale, pivot, true, true, 1f );
+        DrawTextureScale( position, image, scale, pivot, false, true, 1f );
     }
     public static void DrawTextureScale ( Rect position, Texture2D image, Vector2 scale, Vector2 pivot, bool isDisable )
     {
@@ -1418,7 +1422,7 @@ public class GUIHelper
 
         // In overlay mode the hover image is drawn on top of the normal image at rolloverAlpha and
         // never while the push animation is playing.
-        if ( BtnEffectManager.IsEffect( absPosition, imageOff, imageOn ) == false && isDisable == false
+        if ( BtnEffectManager.IsEffect( GetAbsPositionBtnEffect( position ), imageOff, imageOn ) == false && isDisable == false
             && isHoverPileup == true && isPushOn == true && imageHover != null )
         {
             DrawTexture( position, imageHover, rolloverAlpha );

@@ -27,10 +27,10 @@ public class GuiScaler {
      */
     private void Calc(int w, int h, bool portrait)
     {
-        // a is the long side of the layout in the chosen orientation, b the short one; the aspect
-        // ratio a/b is compared with the screen's.
-        float a = portrait ? h : w;
-        float b = portrait ? w : h;
+        // a is the width of the layout in the chosen orientation, b its height; the aspect ratio a/b
+        // is compared with the screen's.
+        float a = portrait ? w : h;
+        float b = portrait ? h : w;
 
         float expr1 = a/b;  // 引き伸ばす画像の縦横比
         float expr2 = (float)Screen.width/(float)Screen.height; // 現在の画面の縦横比

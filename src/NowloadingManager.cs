@@ -80,6 +80,7 @@ public class NowloadingManager
 
 		texLogo = null;
 		texIcon = null;
+		ttNowLoading.Destroy();
 
 		isInit = false;
 	}

@@ -166,9 +166,9 @@ public class PlayerSave
 
         //復号化ストリームから複合化したデータを取得する
         CryptoStream csDecrypt = new CryptoStream(msDecrypt, decryptor, CryptoStreamMode.Read);
-        csDecrypt.Read(fromEncrypt, 0, fromEncrypt.Length);
+        int length = csDecrypt.Read(fromEncrypt, 0, fromEncrypt.Length);
 
-        return (System.Text.Encoding.UTF8.GetString(fromEncrypt));
+        return (System.Text.Encoding.UTF8.GetString(fromEncrypt, 0, length));
     }
     
     //Prepare関数が必要です。

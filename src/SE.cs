@@ -134,13 +134,15 @@ public class SE : MonoBehaviour
 			{
 				playId = id;
 
-				go.audio.volume = baseVolume;
+				// The source volume carries the base volume and the adjustment, as _SetVolume sets it
+				// while a sound plays, so the one-shot is not scaled again.
+				go.audio.volume = GetVolume() * (float)ajustVolume[(int)id];
 				go.audio.loop = false;
 				
 				// With the switch off, playId is still updated even though nothing plays.
 				if (playSwitch)
 				{
-					go.audio.PlayOneShot(clip, GetVolume() * (float)ajustVolume[(int)id]);
+					go.audio.PlayOneShot(clip, 1.0f);
 				}
 			}
 		}

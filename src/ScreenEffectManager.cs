@@ -126,10 +126,11 @@ public class ScreenEffectManager
 				// イベントを送信し
 				// イベントの参照をなくす
 				//------------------------------
-				OnPreEffectFinish();
-				// Cleared after the call so it fires once. A handler that calls Start again sets a
-				// new one, which this line then clears.
+				// Cleared before the call so it fires once, and a handler that calls Start again
+				// keeps the new one.
+				OnPreEffectFinishHandler onPreEffectFinish = OnPreEffectFinish;
 				OnPreEffectFinish = null;
+				onPreEffectFinish();
 			}
 			if (effectTimeNow > effectTimeMax)
 			{
@@ -142,10 +143,11 @@ public class ScreenEffectManager
 				//------------------------------
 				if (OnPostEffectFinish != null)
 				{
-					OnPostEffectFinish();
-					// Cleared after the call so it fires once. It must be assigned again before
-					// each effect that needs it.
+					// Cleared before the call so it fires once. It must be assigned again before
+					// each effect that needs it, which the handler itself may do.
+					OnPostEffectFinishHandler onPostEffectFinish = OnPostEffectFinish;
 					OnPostEffectFinish = null;
+					onPostEffectFinish();
 				}
 
 			}

@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class ScreenResolution : MonoBehaviour {
 	
-	private int ScreenWidth ;
-	private int ScreenHeight ;
+	public int ScreenWidth ;
+	public int ScreenHeight ;
 	
 	// Use this for initialization
 	void Awake()

@@ -132,9 +132,10 @@ public class StartSceneScript : BaseScene
 			                        Screen.width / 3,
 			                        Screen.height / 15), "SelectDuraSetCount") && strId != string.Empty && strNum != string.Empty)
 			{
-				duraId	= int.Parse(strId);
-				duraNum	= int.Parse(strNum);
-				SaveAndLoad.SelectDuraSetCount(duraId, duraNum, "IxlatorLogo");
+				if (int.TryParse(strId, out duraId) && int.TryParse(strNum, out duraNum))
+				{
+					SaveAndLoad.SelectDuraSetCount(duraId, duraNum, "IxlatorLogo");
+				}
 			}
 
 			//debug

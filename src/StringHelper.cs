@@ -10,7 +10,7 @@ public class StringHelper
 {
 	//=========================================================
 	//=========================================================
-	static Encoding sjisEnc = Encoding.Default;
+	static Encoding sjisEnc = Encoding.GetEncoding("shift_jis");
 	
 	//=========================================================
 	/// <summary>
@@ -19,7 +19,7 @@ public class StringHelper
 	//=========================================================
 	public static bool IsZenkaku(string str)
 	{
-		// Counts bytes under Encoding.Default and is true only when every character took two
+		// Counts bytes under Shift_JIS and is true only when every character took two
 		// bytes, e.g. 3 characters giving 6 bytes. An empty string passes, and null throws.
 		int byteCount;
 		byteCount = sjisEnc.GetByteCount(str);

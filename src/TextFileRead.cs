@@ -91,6 +91,7 @@ public class TextFileRead {
         yield return www ;
         
         this.textRead = new StringReader (www.text) ;
+        www.Dispose();
         
         yield return new WaitForSeconds(0.0f);
         

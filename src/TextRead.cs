@@ -377,8 +377,8 @@ public class TextRead : MonoBehaviour
             // here.
             data_1.description = charaData_Array[5] != string.Empty ? charaData_Array[5].Replace("\\n", "\n") : string.Empty;
             data_1.condition = charaData_Array[6] != string.Empty ? charaData_Array[6] : string.Empty;
-			data_1.proba1 = charaData_Array[7] != string.Empty ? float.Parse(charaData_Array[7]) : 0f;
-			data_1.proba2 = charaData_Array[8] != string.Empty ? float.Parse(charaData_Array[8]) : 0f;
+			data_1.proba1 = charaData_Array[7] != string.Empty ? float.Parse(charaData_Array[7], System.Globalization.CultureInfo.InvariantCulture) : 0f;
+			data_1.proba2 = charaData_Array[8] != string.Empty ? float.Parse(charaData_Array[8], System.Globalization.CultureInfo.InvariantCulture) : 0f;
             GlobalData.charaData.Add(data_1);
 			
 			ct ++;
@@ -411,7 +411,7 @@ public class TextRead : MonoBehaviour
 			data_2.rarityTxt = data_2.GetRarityTxt();
 			data_2.description = charaData_Array[6] != string.Empty ? charaData_Array[6].Replace("\\n", "\n") : string.Empty;
 			data_2.condition = charaData_Array[7] != string.Empty ? charaData_Array[7] : string.Empty;
-            data_2.proba = charaData_Array[8] != string.Empty ? float.Parse(charaData_Array[8]) : 0f;
+            data_2.proba = charaData_Array[8] != string.Empty ? float.Parse(charaData_Array[8], System.Globalization.CultureInfo.InvariantCulture) : 0f;
 			data_2.charaId = charaData_Array[9] != string.Empty ? int.Parse(charaData_Array[9]) : 0;
 			data_2.locationId = (Enums.Location)(charaData_Array[10] != string.Empty ? int.Parse(charaData_Array[10]) : 0);
 			data_2.point = charaData_Array[11] != string.Empty ? int.Parse(charaData_Array[11]) : 0;

@@ -50,10 +50,9 @@ public class TextureCache
 		}
 		Hashtable texture_table = GetTextureTable (group_id);
 		Texture2D org_image = (Texture2D)texture_table [url];
-		// The old texture is destroyed only when a different non-null image replaces it; adding
-		// the same image keeps it, and adding null overwrites the entry without destroying the old
-		// one.
-		if (image != null && image != org_image) {
+		// The old texture is destroyed whenever a different image, null included, replaces it;
+		// adding the same image keeps it.
+		if (org_image != null && image != org_image) {
 			// If different texture
 			Object.Destroy (org_image);
 		}

@@ -134,31 +134,33 @@ public class TextureHelper : MonoBehaviour {
 		if(sx < 0){
 			sx = 0;
 		}
-		if(ex > texSrc.width - 1){
-			ex = texSrc.width - 1;
+		if(ex > texSrc.width){
+			ex = texSrc.width;
 		}
 		if(sy < 0){
 			sy = 0;
 		}
-		if(sh > texSrc.height - 1){
-			sh = texSrc.height - 1;
+		if(sh > texSrc.height){
+			sh = texSrc.height;
 		}
-		// dst
-		float dsx = dstLeft;
+		// dst (moved by what the source lost on its left and top)
+		float dsx = dstLeft + (sx - rectSrc.x);
 		float dex = dstLeft + rectSrc.width;
-		float dsy = dstTop;
+		float dsy = dstTop + (sy - rectSrc.y);
 		float deh = dstTop + rectSrc.height;
 		if(dsx < 0){
+			sx -= dsx;
 			dsx = 0;
 		}
-		if(dex > texDst.width - 1){
-			dex = texDst.width - 1;
+		if(dex > texDst.width){
+			dex = texDst.width;
 		}
 		if(dsy < 0){
+			sy -= dsy;
 			dsy = 0;
 		}
-		if(deh > texDst.height - 1){
-			deh = texDst.height - 1;
+		if(deh > texDst.height){
+			deh = texDst.height;
 		}
 		// Clip
 		float sew = ex - sx;
@@ -229,31 +231,33 @@ public class TextureHelper : MonoBehaviour {
 		if(sx < 0){
 			sx = 0;
 		}
-		if(ex > texSrc.width - 1){
-			ex = texSrc.width - 1;
+		if(ex > texSrc.width){
+			ex = texSrc.width;
 		}
 		if(sy < 0){
 			sy = 0;
 		}
-		if(sh > texSrc.height - 1){
-			sh = texSrc.height - 1;
+		if(sh > texSrc.height){
+			sh = texSrc.height;
 		}
-		// dst
-		float dsx = dstLeft;
+		// dst (moved by what the source lost on its left and top)
+		float dsx = dstLeft + (sx - rectSrc.x);
 		float dex = dstLeft + rectSrc.width;
-		float dsy = dstTop;
+		float dsy = dstTop + (sy - rectSrc.y);
 		float deh = dstTop + rectSrc.height;
 		if(dsx < 0){
+			sx -= dsx;
 			dsx = 0;
 		}
-		if(dex > pixelsW - 1){
-			dex = pixelsW - 1;
+		if(dex > pixelsW){
+			dex = pixelsW;
 		}
 		if(dsy < 0){
+			sy -= dsy;
 			dsy = 0;
 		}
-		if(deh > pixelsH - 1){
-			deh = pixelsH - 1;
+		if(deh > pixelsH){
+			deh = pixelsH;
 		}
 		// Clip
 		float sew = ex - sx;

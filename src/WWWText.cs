@@ -337,9 +337,7 @@ public class WWWText : MonoBehaviour
             {
                 timer += Time.deltaTime;
 
-                // Time.deltaTime is read once per 0.2 s wait, so timer grows by only one frame's
-                // delta per check and the real timeout lasts far longer than 30 seconds of wall
-                // time.
+                // Checked every frame, so timer adds up each frame's delta to the time waited.
                 if (timer >= 30f) // タイムアウト
                 {
                     isTimeOut = true;
@@ -353,7 +351,7 @@ public class WWWText : MonoBehaviour
                 }
                 if (_www.isDone == true) { break; }
 
-                yield return new WaitForSeconds(0.2f);
+                yield return null;
             }
             // 終了
             float requestEndTime = Time.time;
@@ -475,8 +473,7 @@ public class WWWText : MonoBehaviour
                     else if (_response_code == WWWText.RESPONSE_CODE.RETURN_NG_AUTO_LOGOUTED)
                     {
                         OpenErrorWindow(true, false, title, "[301]タイムアウトで自動ログアウトしました。再度\u3000ログインしてください。" + detail, OnCloseFinish_ErrorWindow_DefaultGoTitle);
-                        // This branch reports under the "[500]" tag, not "[301]".
-                        SendErrorLog("[500]", stacktrace);
+                        SendErrorLog("[301]", stacktrace);
                     }
                     else if (_response_code == WWWText.RESPONSE_CODE.RETURN_NG_AUTH_OTHER_LOGIN)
                     {

@@ -12,6 +12,11 @@ public class WallHit : MonoBehaviour
     /// Static and shared by every wall, so a hit on any wall restarts the cooldown for all.
     /// </summary>
     public static float wallHitReLotteryWaitTime = WaitTime;
+    /// <summary>
+    /// The frame whose time the cooldown last took, so it runs down once a frame however many walls
+    /// there are.
+    /// </summary>
+    private static int countFrame = -1;
     void Awake()
     {
         // Restarts the cooldown on each scene load, so no redraw can happen in the first 4 s.
@@ -48,16 +53,20 @@ public class WallHit : MonoBehaviour
             return;
         }
 
-        if (wallHitReLotteryWaitTime > 0f)
+        if (wallHitReLotteryWaitTime > 0f && countFrame != Time.frameCount)
         {
+            countFrame = Time.frameCount;
             wallHitReLotteryWaitTime -= Time.deltaTime;
             if (wallHitReLotteryWaitTime <= 0f)
             {
-                // Clamped to 0 because the hit test needs a value of 0 or less, and the hitcheck
-                // reset happens only at this moment.
+                // Clamped to 0 because the hit test needs a value of 0 or less.
                 wallHitReLotteryWaitTime = 0f;
-                hitcheck = false;
             }
+        }
+        // Every wall drops its hitcheck once the cooldown is over, whichever wall ended it.
+        if (wallHitReLotteryWaitTime <= 0f)
+        {
+            hitcheck = false;
         }
     }
 }

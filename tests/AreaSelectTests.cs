@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
 using Xunit;
 
 public class AreaSelectTests
@@ -73,6 +75,26 @@ public class AreaSelectTests
 			Assert.Contains("sound: Kaihuku", used);
 			Assert.Contains("label Life: 10", used);
 			Assert.Contains("label PotionCount: 1", used);
+		}
+	}
+
+	[Fact]
+	public void AFeverDrawWithEveryCandidateTakenStillEnds()
+	{
+		using (Game game = new Game())
+		{
+			game.Run("wait 15");
+			Task<int> draw = Task.Run(() => game.Read(() =>
+			{
+				GlobalData.isFever = true;
+				List<CharaData> candidates = GlobalData.charaData.GetRange(0, 5);
+				List<CharaData> drawn = new List<CharaData>();
+				AreaChara.SetSelectStageCharacters(Enums.LotteryFrame.LotteryFrame1, 1, candidates, ref drawn);
+				AreaChara.SetSelectStageCharacters(Enums.LotteryFrame.LotteryFrame1, 2, candidates, ref drawn);
+				return drawn.Count;
+			}));
+			Assert.True(draw.Wait(10000));
+			Assert.Equal(5, draw.Result);
 		}
 	}
 

@@ -92,6 +92,33 @@ public class FishingTests
 		}
 	}
 
+	/// <summary>Raises the hook a little and lets it sink back onto the bottom wall; gives how many
+	/// characters were drawn again.</summary>
+	static int RaiseAndSink(Game game, float wait)
+	{
+		game.Read(() =>
+		{
+			GlobalData.selectCharaDatas.Clear();
+			return 0;
+		});
+		game.Run("press FishFookButton", "wait 0.3", "release FishFookButton", "wait " + wait);
+		return game.Read(() => GlobalData.selectCharaDatas.Count);
+	}
+
+	[Fact]
+	public void AWallHitWaitsFourSecondsBeforeTheNextRedraw()
+	{
+		using (Game game = Fishing())
+		{
+			game.Run("wait 3");
+			Assert.NotEqual(0, RaiseAndSink(game, 2.5f));
+			Assert.True(game.Read(() => WallHit.wallHitReLotteryWaitTime) > 1.0f);
+			Assert.Equal(0, RaiseAndSink(game, 1));
+			game.Run("wait 2");
+			Assert.NotEqual(0, RaiseAndSink(game, 1));
+		}
+	}
+
 	[Fact]
 	public void BaitIsSpentOncePerVisitAndBringsFever()
 	{
@@ -107,10 +134,11 @@ public class FishingTests
 	}
 
 	[Fact]
-	public void TheMapLineHelicopterAndPoleFollowThePlayer()
+	public void TheBackgroundFillsTheScreenAndTheMapLineHelicopterAndPoleFollowThePlayer()
 	{
 		using (Game game = Fishing())
 		{
+			Assert.Equal(7.5f, game.Read(() => GameObject.Find("Background").transform.localScale.x));
 			Assert.Contains("texture Map: map01", game.Run("screen"));
 			Assert.Contains("animation: Pole PoleShake", game.Run("press HeriSpeedButton", "wait 0.1"));
 			Assert.Equal(4.0f, game.Read(() => GameObject.Find("Player").animation["herimove"].speed));

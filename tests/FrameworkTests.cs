@@ -131,12 +131,8 @@ public class FrameworkTests
 				AppDomain.CurrentDomain.SetData("request", WWWText.CreateAndRequest(() => Debug.Log("request failed"), url, 1, true, 1, 1, null));
 				return 0;
 			});
-			string waited = game.Run("wait 370");
-			for (int i = 0; i < 50 && !waited.Contains("[940]"); i++)
-			{
-				waited = game.Run("wait 1", "screen");
-			}
-			Assert.Contains("[940]タイムアウトしました。", waited);
+			Assert.DoesNotContain("[940]", game.Run("wait 29", "screen"));
+			Assert.Contains("[940]タイムアウトしました。", game.Run("wait 1.5", "screen"));
 			Assert.Equal(WWWText.STATE.ERROR_TIMEOUT, game.Read(() => ((WWWText)AppDomain.CurrentDomain.GetData("request")).state));
 			Assert.Contains("log: request failed", game.Run("wait 3"));
 		}
@@ -240,6 +236,28 @@ public class FrameworkTests
 	}
 
 	[Fact]
+	public void AnEffectStartedFromAnEffectsHandlerKeepsItsOwnHandlers()
+	{
+		using (Game game = AtTitle())
+		{
+			game.Read(() =>
+			{
+				ScreenEffectManager.OnPostEffectFinish = () =>
+				{
+					ScreenEffectManager.OnPostEffectFinish = () => Debug.Log("chained effect over");
+					ScreenEffectManager.Start(ScreenEffectManager.TYPE.FADE, 0.2f, null);
+				};
+				ScreenEffectManager.Start(ScreenEffectManager.TYPE.FADE, 0.2f, () =>
+					ScreenEffectManager.Start(ScreenEffectManager.TYPE.FADE, 0.2f, () => Debug.Log("chained midpoint")));
+				return 0;
+			});
+			string effects = game.Run("wait 1");
+			Assert.Contains("log: chained midpoint", effects);
+			Assert.Contains("log: chained effect over", effects);
+		}
+	}
+
+	[Fact]
 	public void ADownloadedTextureIsKeptInTheCacheByGroup()
 	{
 		using (Loopback server = new Loopback())
@@ -266,6 +284,16 @@ public class FrameworkTests
 				return texture.width + "x" + texture.height;
 			}));
 			Assert.Null(game.Read(server.Url, url => TextureCache.Get(0, url + "new.png")));
+
+			game.Read(server.Url, url =>
+			{
+				DownloadTextureManager.OnDownloadFinish = () => Debug.Log("downloads finished");
+				DownloadTextureManager.AddUrl(4, url + "new.png");
+				TextureCache.Add(4, url + "new.png", TextureCache.Get(3, url + "new.png"));
+				return 0;
+			});
+			Assert.Contains("log: downloads finished", game.Run("wait 0.1"));
+			Assert.Equal(2, server.Requests.Count);
 
 			game.Read(() =>
 			{

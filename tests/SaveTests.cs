@@ -14,6 +14,8 @@ public class SaveTests
 		PlayerSave.Save();
 
 		Assert.Equal(7, PlayerSave.GetInt("life"));
+		PlayerSave.SetString("name", "wig");
+		Assert.Equal("wig", PlayerSave.GetString("name"));
 		string saved = File.ReadAllText(Path.Combine(folder, "PlayerPrefs.txt"));
 		Assert.DoesNotContain("life", saved);
 	}

@@ -10,7 +10,7 @@ public class AppliQuit : MonoBehaviour {
 		#if UNITY_ANDROID
 		if (Application.platform == RuntimePlatform.Android && Input.GetKey (KeyCode.Escape)) {
 			if (!oneTimeFlg) {
-				SoundManager.Instance.PlaySE(7);
+				SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Kettei);
 				oneTimeFlg = true;
 				Panels.animation.Play ("AppliQuitYesNo");
 			}
@@ -28,7 +28,7 @@ public class AppliQuit : MonoBehaviour {
 	}
 	void AppliQuitNo()
 	{
-		SoundManager.Instance.PlaySE(8);
+		SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Modoru);
 		oneTimeFlg = false;
 		Panels.animation.Play ("AppliQuitNo");
 	}

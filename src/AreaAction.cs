@@ -297,7 +297,7 @@ public class AreaAction : BaseScene
     /// </summary>
     private void OnClickPanel1()
     {
-        SoundManager.Instance.PlaySE(9);
+        SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Cast);
 		SetDisablePanels();
         GlobalData.selectLotteryFrame = Enums.LotteryFrame.LotteryFrame1;
         GlobalData.selectCharaDatas = GlobalData.selectStageCharacters1;
@@ -307,7 +307,7 @@ public class AreaAction : BaseScene
 
     private void OnClickPanel2()
     {
-        SoundManager.Instance.PlaySE(9);
+        SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Cast);
 		SetDisablePanels();
         GlobalData.selectLotteryFrame = Enums.LotteryFrame.LotteryFrame2;
         GlobalData.selectCharaDatas = GlobalData.selectStageCharacters2;
@@ -317,7 +317,7 @@ public class AreaAction : BaseScene
 
     private void OnClickPanel3()
     {
-        SoundManager.Instance.PlaySE(9);
+        SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Cast);
 		SetDisablePanels();
         GlobalData.selectLotteryFrame = Enums.LotteryFrame.LotteryFrame3;
         GlobalData.selectCharaDatas = GlobalData.selectStageCharacters3;
@@ -327,7 +327,7 @@ public class AreaAction : BaseScene
 
     private void OnClickPanel4()
     {
-        SoundManager.Instance.PlaySE(9);
+        SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Cast);
 		SetDisablePanels();
         GlobalData.selectLotteryFrame = Enums.LotteryFrame.LotteryFrame4;
         GlobalData.selectCharaDatas = GlobalData.selectStageCharacters4;

@@ -65,7 +65,7 @@ public class AreaSelect : BaseScene
 		{
 			GlobalData.isDebugDisp = false;
 		}
-		SoundManager.Instance.PlayBGM(3);
+		SoundManager.Instance.PlayBGM((int)Enums.SoundListBGM.RockAccostic);
 
         nShinbashi = false;
 
@@ -562,7 +562,7 @@ public class AreaSelect : BaseScene
 
 		if (check)
 		{
-			SoundManager.Instance.PlaySE(7);
+			SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Kettei);
 			ButtonsSetEnabel(false);
 			DebugUtils.Log("SelectShinbashi");
 			nShinbashi = true;
@@ -578,7 +578,7 @@ public class AreaSelect : BaseScene
 
 		if (check)
 		{
-			SoundManager.Instance.PlaySE(7);
+			SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Kettei);
 			ButtonsSetEnabel(false);
 			DebugUtils.Log("SelectKaigishitu");
 			nKaigishitu = true;
@@ -594,7 +594,7 @@ public class AreaSelect : BaseScene
 
 		if (check)
 		{
-			SoundManager.Instance.PlaySE(7);
+			SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Kettei);
 			ButtonsSetEnabel(false);
 			DebugUtils.Log("SelectKabunushiSoukai");
 			nKabunushi = true;
@@ -610,7 +610,7 @@ public class AreaSelect : BaseScene
 
 		if (check)
 		{
-			SoundManager.Instance.PlaySE(7);
+			SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Kettei);
 			ButtonsSetEnabel(false);
 			DebugUtils.Log("SelectKokkaiGizidou");
 			nKokkai = true;
@@ -662,31 +662,31 @@ public class AreaSelect : BaseScene
 
 	private void KakinMenuClose()
 	{
-		SoundManager.Instance.PlaySE(8);
+		SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Modoru);
 		kakinWindow.animation.Play("kakinmenuclose");
 		isKakinMenuOpen = false;
 	}
 
 	private void KakinMenuButtonSelect()
 	{
-		SoundManager.Instance.PlaySE(7);
+		SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Kettei);
 		kakinWindow.animation.Play("kakinmenuclose");
 		isKakinMenuOpen = false;
 	}
 
 	private void KakinMenuPotion1ButtonPush()
 	{
-		SoundManager.Instance.PlaySE(7);
+		SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Kettei);
 	}
 
 	private void KakinMenuPotion5ButtonPush()
 	{
-		SoundManager.Instance.PlaySE(7);
+		SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Kettei);
 	}
 
 	private void KakinMenuPotion15ButtonPush()
 	{
-		SoundManager.Instance.PlaySE(7);
+		SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Kettei);
 	}
 
 	/// <summary>
@@ -695,13 +695,13 @@ public class AreaSelect : BaseScene
 	private void KaihukuUseClose()
 	{
 		StartCoroutine("WaitCoroutine");
-		SoundManager.Instance.PlaySE(8);
+		SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Modoru);
 		kaihukuWindow.animation.Play("kakinmenuclose");
 	}
 
 	private void ShoutorihikiPanelClose()
 	{
-		SoundManager.Instance.PlaySE(8);
+		SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Modoru);
 	}
 
 	private IEnumerator WaitCoroutine()

@@ -121,7 +121,7 @@ public class CircleButton : MonoBehaviour
 			if (value >= (GlobalData.optionData.isHardMode ? 0.49f : 0.49f) && value <= (GlobalData.optionData.isHardMode ? 0.51f : 0.51f))
 			{
 				HitAction.enemyHp -= (GlobalData.optionData.isHardMode ? 6.8f : 6.8f);
-				SoundManager.Instance.PlaySE(4);
+				SoundManager.Instance.PlaySE((int)Enums.SoundListSE.HitPerfect);
 				
 				UIPanel judge = Instantiate (judgePanel) as UIPanel;
 				judge.transform.parent = judgePanel.gameObject.GetComponentInParent<UIAnchor>().transform;
@@ -143,7 +143,7 @@ public class CircleButton : MonoBehaviour
 			{
 				HitAction.enemyHp -= (GlobalData.optionData.isHardMode ? 3.4f : 3.4f);
 				HitAction.tension += (GlobalData.optionData.isHardMode ? 1.7f : 1.7f);
-				SoundManager.Instance.PlaySE(3);
+				SoundManager.Instance.PlaySE((int)Enums.SoundListSE.HitGreat);
 				
 				UIPanel judge = Instantiate (judgePanel) as UIPanel;
 				judge.transform.parent = judgePanel.gameObject.GetComponentInParent<UIAnchor>().transform;
@@ -166,7 +166,7 @@ public class CircleButton : MonoBehaviour
 				// Poor does no damage and only adds tension.
 				HitAction.enemyHp -= (GlobalData.optionData.isHardMode ? 0.0f : 0.0f);
 				HitAction.tension += (GlobalData.optionData.isHardMode ? 3.4f : 3.4f);
-				SoundManager.Instance.PlaySE(2);
+				SoundManager.Instance.PlaySE((int)Enums.SoundListSE.HitPoor);
 				
 				UIPanel judge = Instantiate (judgePanel) as UIPanel;
 				judge.transform.parent = judgePanel.gameObject.GetComponentInParent<UIAnchor>().transform;
@@ -186,7 +186,7 @@ public class CircleButton : MonoBehaviour
 			else if (value < (GlobalData.optionData.isHardMode ? 0.20f : 0.20f) || value > (GlobalData.optionData.isHardMode ? 0.80f : 0.80f))
 			{
 				HitAction.tension += (GlobalData.optionData.isHardMode ? 6.6f : 6.6f);
-				SoundManager.Instance.PlaySE(1);
+				SoundManager.Instance.PlaySE((int)Enums.SoundListSE.HitBad);
 				
 				UIPanel judge = Instantiate (judgePanel) as UIPanel;
 				judge.transform.parent = judgePanel.gameObject.GetComponentInParent<UIAnchor>().transform;

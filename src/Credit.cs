@@ -19,8 +19,8 @@ public class Credit : BaseScene
 	/// </summary>
 	protected override void CommonAreaInit()
 	{
-		// The credits scene only has to start background track 0; every other hook is left empty.
-		SoundManager.Instance.PlayBGM(0);
+		// The credits scene only has to start the Opening track; every other hook is left empty.
+		SoundManager.Instance.PlayBGM((int)Enums.SoundListBGM.Opening);
 	}
 	
 	/// <summary>

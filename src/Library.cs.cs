@@ -92,7 +92,7 @@ public class Library : BaseScene
 	{
 		// サウンド再生
 		// 標本画面BGM流す
-		SoundManager.Instance.PlayBGM(3);
+		SoundManager.Instance.PlayBGM((int)Enums.SoundListBGM.RockAccostic);
 		
 		if(!GlobalData.optionData.isHelp)
 		{
@@ -372,7 +372,7 @@ public class Library : BaseScene
 			if(!LibPosiCheck)
 			{
 				// 標本ページ送りSE
-				SoundManager.Instance.PlaySE(7);
+				SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Kettei);
 				
 				// 点滅ライン格納用初期化
 				for(int i = 0; i < 6; i++)
@@ -584,7 +584,7 @@ public class Library : BaseScene
 			if(!LibPosiCheck)
 			{
 				// ページ戻るSE
-				SoundManager.Instance.PlaySE(7);
+				SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Kettei);
 				
 				// 点滅ライン格納用初期化
 				for(int i = 0; i < 6; i++)
@@ -950,7 +950,7 @@ public class Library : BaseScene
 	void ReturnLibrary()
 	{
 		// 戻るボタンSE
-		SoundManager.Instance.PlaySE(8);
+		SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Modoru);
 	}
 	
 	// 標本ポジション戻るイベント
@@ -982,7 +982,7 @@ public class Library : BaseScene
 		// 標本ボタンSE（PU）
 		if(lastLibChecked != null)
 		{
-			SoundManager.Instance.PlaySE(7);
+			SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Kettei);
 
 			// デカい標本格納場所
 			if(lastLibChecked[(int) Page.Page1] == false)
@@ -1023,7 +1023,7 @@ public class Library : BaseScene
 		// 標本ボタンSE（PU）
 		if (lastLibChecked != null)
 		{
-			SoundManager.Instance.PlaySE(7);
+			SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Kettei);
 			
 			// デカい標本格納場所
 			if(lastLibChecked[(int) Page.Page2] == false)
@@ -1068,7 +1068,7 @@ public class Library : BaseScene
 			// Index 2 is Page3, so the preview is only redrawn on a new selection.
 			if(lastLibChecked[2] == false)
 			{
-				SoundManager.Instance.PlaySE(7);
+				SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Kettei);
 
 				// デカい標本格納場所
 				if(libNo[(int) Page.Page3] == 69 || libNo[(int) Page.Page3] == 135)
@@ -1121,7 +1121,7 @@ public class Library : BaseScene
 		{
 			if(lastLibChecked[3] == false)
 			{
-				SoundManager.Instance.PlaySE(7);
+				SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Kettei);
 
 				// デカい標本格納場所
 				if(libNo[(int) Page.Page4] == 70 || libNo[(int) Page.Page4] == 136)
@@ -1175,7 +1175,7 @@ public class Library : BaseScene
 		{
 			if(lastLibChecked[4] == false)
 			{
-				SoundManager.Instance.PlaySE(7);
+				SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Kettei);
 
 				// デカい標本格納場所
 				if(libNo[(int) Page.Page5] == 65 || libNo[(int) Page.Page5] == 71)
@@ -1228,7 +1228,7 @@ public class Library : BaseScene
 		{
 			if(lastLibChecked[5] == false)
 			{
-				SoundManager.Instance.PlaySE(7);
+				SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Kettei);
 				
 				// デカい標本格納場所
 				duraSmallPlane.SetActive(true);

@@ -61,7 +61,7 @@ public class StartSceneScript : BaseScene
 
 		// Title music is played once, without looping.
 		SoundManager.Instance.SetBGMLoop(false);
-		SoundManager.Instance.PlayBGM(0);
+		SoundManager.Instance.PlayBGM((int)Enums.SoundListBGM.Opening);
 
 		SettingButtonUpdate();
 	}
@@ -330,34 +330,34 @@ public class StartSceneScript : BaseScene
 
 	void ConfigPanelOpen()
 	{
-		// SE 7 is played on open and on every option change, and SE 8 on close.
-		SoundManager.Instance.PlaySE(7);
+		// Kettei is played on open and on every option change, and Modoru on close.
+		SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Kettei);
 	}
 	
 	void ConfigPanelClose()
 	{
-		SoundManager.Instance.PlaySE(8);
+		SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Modoru);
 	}
 	
 	void ClosePanelOpen()
 	{
-		SoundManager.Instance.PlaySE(7);
+		SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Kettei);
 	}
 	
 	void ClosePanelClose()
 	{
-		SoundManager.Instance.PlaySE(8);
+		SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Modoru);
 	}
 
 	void SetHelpOn()
 	{
-		SoundManager.Instance.PlaySE(7);
+		SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Kettei);
 		GlobalData.optionData.isHelp = true;
 	}
 
 	void SetHelpOff()
 	{
-		SoundManager.Instance.PlaySE(7);
+		SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Kettei);
 		GlobalData.optionData.isHelp = false;
 	}
 
@@ -367,39 +367,39 @@ public class StartSceneScript : BaseScene
 	/// </summary>
 	void SetSoundOn()
 	{
-		SoundManager.Instance.PlaySE(7);
+		SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Kettei);
 		GlobalData.optionData.isMute = true;
 		SoundManager.Instance.volume.Mute = false;
 	}
 	
 	void SetSoundOff()
 	{
-		SoundManager.Instance.PlaySE(7);
+		SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Kettei);
 		GlobalData.optionData.isMute = false;
 		SoundManager.Instance.volume.Mute= true;
 	}
 
 	void SetVibrationOn()
 	{
-		SoundManager.Instance.PlaySE(7);
+		SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Kettei);
 		GlobalData.optionData.isVibration = true;
 	}
 	
 	void SetVibrationOff()
 	{
-		SoundManager.Instance.PlaySE(7);
+		SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Kettei);
 		GlobalData.optionData.isVibration = false;
 	}
 
 	void SetHardModeOn()
 	{
-		SoundManager.Instance.PlaySE(7);
+		SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Kettei);
 		GlobalData.optionData.isHardMode = true;
 	}
 	
 	void SetHardModeOff()
 	{
-		SoundManager.Instance.PlaySE(7);
+		SoundManager.Instance.PlaySE((int)Enums.SoundListSE.Kettei);
 		GlobalData.optionData.isHardMode = false;
 	}
 

@@ -82,7 +82,7 @@ public class ApplicationHelper : MonoBehaviour
 	}
 	private static void OnCloseLoadLevelError ()
 	{
-		LoadLevel( "Start_adtest" );
+		LoadLevel( Levels.Title );
 	}
 	
 	// レベルのロード

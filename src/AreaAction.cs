@@ -345,6 +345,6 @@ public class AreaAction : BaseScene
 			yield return new WaitForSeconds(0.1f);
 		}
 		yield return new WaitForSeconds(0);
-		ApplicationHelper.LoadLevel("Main7");
+		ApplicationHelper.LoadLevel(Levels.Main);
 	}
 }

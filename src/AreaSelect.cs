@@ -656,7 +656,7 @@ public class AreaSelect : BaseScene
 		}
 
 		yield return new WaitForSeconds(0);
-        ApplicationHelper.LoadLevel("AreaAction");
+        ApplicationHelper.LoadLevel(Levels.AreaAction);
     }
 
 

@@ -352,7 +352,7 @@ public class HitAction : BaseScene
 			if (timer > waitingTime)
 			{
 				tension = GlobalData.optionData.isHardMode ? 59 : 59;
-				ApplicationHelper.LoadLevel("Result");
+				ApplicationHelper.LoadLevel(Levels.Result);
 			}	
 		}
 	}

@@ -70,7 +70,7 @@ public class IxlatorLogo : BaseScene
 		// read holds the last frame.
 		if(texIndex == 73 && TextRead.isSetAllData)
 		{
-			ApplicationHelper.LoadLevel("Start_adtest");
+			ApplicationHelper.LoadLevel(Levels.Title);
 		}
 	}
 

@@ -101,7 +101,7 @@ public class Library : BaseScene
 		
 		// The pick-up frame only blinks when returning from the result screen with a selected
 		// specimen; otherwise page 1 is shown and animLibindex stays 0.
-		if(ApplicationHelper.prevLevelName == "Result")
+		if(ApplicationHelper.prevLevelName == Levels.Result)
 		{
 			if(GlobalData.selectDuraData.no != 0)
 			{

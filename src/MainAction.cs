@@ -243,7 +243,7 @@ public class MainAction : BaseScene
         }
         yield return new WaitForSeconds(0.5f);
 
-        ApplicationHelper.LoadLevel("HitAction3");
+        ApplicationHelper.LoadLevel(Levels.HitAction);
         StopCoroutine("MoveHitAction");
     }
 

@@ -13,7 +13,7 @@ public class Move : MonoBehaviour
         //タイトルへ戻るボタン効果音再生
         SoundManager.Instance.PlaySE(SE_TYPE.DECIDE);
 
-        ApplicationHelper.LoadLevel("Start_adtest");
+        ApplicationHelper.LoadLevel(Levels.Title);
     }
     void MoveAreaSelect()
     {
@@ -23,23 +23,23 @@ public class Move : MonoBehaviour
         SoundManager.Instance.PlaySE(SE_TYPE.SEARCH_MAKIE);
         
         //遷移
-        ApplicationHelper.LoadLevel("AreaSelect");
+        ApplicationHelper.LoadLevel(Levels.AreaSelect);
     }
     void MoveAreaAction()
     {
-        ApplicationHelper.LoadLevel("AreaAction");
+        ApplicationHelper.LoadLevel(Levels.AreaAction);
     }
     void MoveMain()
     {
-        ApplicationHelper.LoadLevel("Main7");
+        ApplicationHelper.LoadLevel(Levels.Main);
     }
     void MoveHitAction()
     {
-        ApplicationHelper.LoadLevel("HitAction3");
+        ApplicationHelper.LoadLevel(Levels.HitAction);
     }
     void MoveResult()
     {
-        ApplicationHelper.LoadLevel("Result");
+        ApplicationHelper.LoadLevel(Levels.Result);
     }
     void MoveLibrary()
     {
@@ -47,7 +47,7 @@ public class Move : MonoBehaviour
         SoundManager.Instance.SetBGMLoop(true);
         SoundManager.Instance.PlaySE(SE_TYPE.SEARCH_MAKIE);
 
-        ApplicationHelper.LoadLevel("Library3");
+        ApplicationHelper.LoadLevel(Levels.Library);
     }
 
     /// <summary>
@@ -60,6 +60,6 @@ public class Move : MonoBehaviour
         SoundManager.Instance.SetBGMLoop(true);
         SoundManager.Instance.PlaySE(SE_TYPE.SEARCH_MAKIE);
 
-        ApplicationHelper.LoadLevel("Credit");
+        ApplicationHelper.LoadLevel(Levels.Credit);
     }
 }

@@ -105,7 +105,7 @@ public class StartSceneScript : BaseScene
 			                        Screen.width / 3,
 			                        Screen.height / 15), 	"AllDelete"))
 			{
-        		SaveAndLoad.AllDelete("IxlatorLogo");
+        		SaveAndLoad.AllDelete(Levels.Logo);
 			}
 			
 			//debug
@@ -114,7 +114,7 @@ public class StartSceneScript : BaseScene
 			                        Screen.width / 3,
 			                        Screen.height / 15), 	"AllDuraReset"))
 			{
-				SaveAndLoad.AllDuraReset("IxlatorLogo");
+				SaveAndLoad.AllDuraReset(Levels.Logo);
 			}
 			
 			//debug
@@ -123,7 +123,7 @@ public class StartSceneScript : BaseScene
 			                        Screen.width / 3,
 			                        Screen.height / 15), "AllDuraComplete"))
 			{
-				SaveAndLoad.AllDuraComlete("IxlatorLogo");
+				SaveAndLoad.AllDuraComlete(Levels.Logo);
 			}
 
 			//debug
@@ -134,7 +134,7 @@ public class StartSceneScript : BaseScene
 			{
 				if (int.TryParse(strId, out duraId) && int.TryParse(strNum, out duraNum))
 				{
-					SaveAndLoad.SelectDuraSetCount(duraId, duraNum, "IxlatorLogo");
+					SaveAndLoad.SelectDuraSetCount(duraId, duraNum, Levels.Logo);
 				}
 			}
 

@@ -343,7 +343,7 @@ public class TouchAction2 : MonoBehaviour
 			if (timer > waitingTime)
 			{
 				tension = GlobalData.optionData.isHardMode ? 59 : 59;
-				ApplicationHelper.LoadLevel("Result");
+				ApplicationHelper.LoadLevel(Levels.Result);
 			}	
 		}
 	}

@@ -606,7 +606,7 @@ public class WWWText : MonoBehaviour
         else
         {
             Network.Disconnect();
-            ApplicationHelper.LoadLevelWithEffect("Start_adtest");
+            ApplicationHelper.LoadLevelWithEffect(Levels.Title);
         }
     }
 

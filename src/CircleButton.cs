@@ -81,11 +81,11 @@ public class CircleButton : MonoBehaviour
 		{
 			// Once enemy HP is at 59 or below, or tension reaches 92, speed is set to zero and the
 			// ring stops shrinking.
-			if (HitAction.enemyHp <= (GlobalData.optionData.isHardMode ? 59.0f : 59.0f))
+			if (HitAction.enemyHp <= (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyMinHp : Consts.NormalModeNormalEnemyMinHp))
 			{
 				scaleRange = 0;
 			}
-			if (HitAction.tension >= (GlobalData.optionData.isHardMode ? 92.0f : 92.0f))
+			if (HitAction.tension >= (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyMaxTension : Consts.NormalModeNormalEnemyMaxTension))
 			{
 				scaleRange = 0;
 			}
@@ -96,7 +96,7 @@ public class CircleButton : MonoBehaviour
 			// A miss adds the same 6.6 tension as a Bad tap and resets the ring to full size.
 			if (transform.localScale.x <= 0)
 			{
-				HitAction.tension += (GlobalData.optionData.isHardMode ? 6.6f : 6.6f);
+				HitAction.tension += (GlobalData.optionData.isHardMode ? Consts.HardModeBadJudgeAddTension : Consts.NormalModeBadJudgeAddTension);
 				UIPanel judge = Instantiate (judgePanel) as UIPanel;
 				judge.transform.parent = judgePanel.gameObject.GetComponentInParent<UIAnchor>().transform;
 				judge.transform.position = judgePanel.transform.position;
@@ -118,9 +118,9 @@ public class CircleButton : MonoBehaviour
 			float value = transform.localScale.x;
 			
 			//Perfect
-			if (value >= (GlobalData.optionData.isHardMode ? 0.49f : 0.49f) && value <= (GlobalData.optionData.isHardMode ? 0.51f : 0.51f))
+			if (value >= (GlobalData.optionData.isHardMode ? Consts.HardModePerfectJudgeMin : Consts.NormalModePerfectJudgeMin) && value <= (GlobalData.optionData.isHardMode ? Consts.HardModePerfectJudgeMax : Consts.NormalModePerfectJudgeMax))
 			{
-				HitAction.enemyHp -= (GlobalData.optionData.isHardMode ? 6.8f : 6.8f);
+				HitAction.enemyHp -= (GlobalData.optionData.isHardMode ? Consts.HardModePerfectJudgeSubHp : Consts.NormalModePerfectJudgeSubHp);
 				SoundManager.Instance.PlaySE((int)Enums.SoundListSE.HitPerfect);
 				
 				UIPanel judge = Instantiate (judgePanel) as UIPanel;
@@ -138,11 +138,11 @@ public class CircleButton : MonoBehaviour
 				}
 			}
 			//Great
-			else if ((value >= (GlobalData.optionData.isHardMode ? 0.445f : 0.40f) && value < (GlobalData.optionData.isHardMode ? 0.49f : 0.49f)) || 
-				(value > (GlobalData.optionData.isHardMode ? 0.51f : 0.51f) && value <= (GlobalData.optionData.isHardMode ? 0.555f : 0.60f)))
+			else if ((value >= (GlobalData.optionData.isHardMode ? Consts.HardModeGreatJudge1Min : Consts.NormalModeGreatJudge1Min) && value < (GlobalData.optionData.isHardMode ? Consts.HardModeGreatJudge1Max : Consts.NormalModeGreatJudge1Max)) || 
+				(value > (GlobalData.optionData.isHardMode ? Consts.HardModeGreatJudge2Min : Consts.NormalModeGreatJudge2Min) && value <= (GlobalData.optionData.isHardMode ? Consts.HardModeGreatJudge2Max : Consts.NormalModeGreatJudge2Max)))
 			{
-				HitAction.enemyHp -= (GlobalData.optionData.isHardMode ? 3.4f : 3.4f);
-				HitAction.tension += (GlobalData.optionData.isHardMode ? 1.7f : 1.7f);
+				HitAction.enemyHp -= (GlobalData.optionData.isHardMode ? Consts.HardModeGreatJudgeSubHp : Consts.NormalModeGreatJudgeSubHp);
+				HitAction.tension += (GlobalData.optionData.isHardMode ? Consts.HardModeGreatJudgeAddTension : Consts.NormalModeGreatJudgeAddTension);
 				SoundManager.Instance.PlaySE((int)Enums.SoundListSE.HitGreat);
 				
 				UIPanel judge = Instantiate (judgePanel) as UIPanel;
@@ -160,12 +160,12 @@ public class CircleButton : MonoBehaviour
 				}
 			}
 			//Poor
-			else if ((value >= (GlobalData.optionData.isHardMode ? 0.20f : 0.20f) && value < (GlobalData.optionData.isHardMode ? 0.445f : 0.40f)) || 
-				(value > (GlobalData.optionData.isHardMode ? 0.555f : 0.60f) && value <= (GlobalData.optionData.isHardMode ? 0.80f : 0.80f)))
+			else if ((value >= (GlobalData.optionData.isHardMode ? Consts.HardModePoorJudge1Min : Consts.NormalModePoorJudge1Min) && value < (GlobalData.optionData.isHardMode ? Consts.HardModePoorJudge1Max : Consts.NormalModePoorJudge1Max)) || 
+				(value > (GlobalData.optionData.isHardMode ? Consts.HardModePoorJudge2Min : Consts.NormalModePoorJudge2Min) && value <= (GlobalData.optionData.isHardMode ? Consts.HardModePoorJudge2Max : Consts.NormalModePoorJudge2Max)))
 			{
 				// Poor does no damage and only adds tension.
 				HitAction.enemyHp -= (GlobalData.optionData.isHardMode ? 0.0f : 0.0f);
-				HitAction.tension += (GlobalData.optionData.isHardMode ? 3.4f : 3.4f);
+				HitAction.tension += (GlobalData.optionData.isHardMode ? Consts.HardModePoorJudgeAddTension : Consts.NormalModePoorJudgeAddTension);
 				SoundManager.Instance.PlaySE((int)Enums.SoundListSE.HitPoor);
 				
 				UIPanel judge = Instantiate (judgePanel) as UIPanel;
@@ -183,9 +183,9 @@ public class CircleButton : MonoBehaviour
 				}
 			}
 			//Bad
-			else if (value < (GlobalData.optionData.isHardMode ? 0.20f : 0.20f) || value > (GlobalData.optionData.isHardMode ? 0.80f : 0.80f))
+			else if (value < (GlobalData.optionData.isHardMode ? Consts.HardModeBadJudgeMin : Consts.NormalModeBadJudgeMin) || value > (GlobalData.optionData.isHardMode ? Consts.HardModeBadJudgeMax : Consts.NormalModeBadJudgeMax))
 			{
-				HitAction.tension += (GlobalData.optionData.isHardMode ? 6.6f : 6.6f);
+				HitAction.tension += (GlobalData.optionData.isHardMode ? Consts.HardModeBadJudgeAddTension : Consts.NormalModeBadJudgeAddTension);
 				SoundManager.Instance.PlaySE((int)Enums.SoundListSE.HitBad);
 				
 				UIPanel judge = Instantiate (judgePanel) as UIPanel;
@@ -200,7 +200,7 @@ public class CircleButton : MonoBehaviour
 			
 			// The ring keeps its current scale only when HP is exactly 59; any other value resets
 			// it to full size.
-			if (HitAction.enemyHp != (GlobalData.optionData.isHardMode ? 59.0f : 59.0f))
+			if (HitAction.enemyHp != (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyMinHp : Consts.NormalModeNormalEnemyMinHp))
 			{
 				transform.localScale = new Vector2(localScaleDefault, localScaleDefault);
 			}

@@ -112,11 +112,11 @@ public class HitAction : BaseScene
 
 		tensionBool = false;
 		
-		// Both branches of the hard-mode ternary give the same value, so the mode changes nothing
-		// here. The same holds for every threshold in this class.
-		tension = GlobalData.optionData.isHardMode ? 59 : 59;
+		// Hard mode's values in Consts equal normal mode's, so the mode changes nothing here. The
+		// same holds for every threshold in this class.
+		tension = GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyMinTension : Consts.NormalModeNormalEnemyMinTension;
 
-		enemyHp = GlobalData.optionData.isHardMode ? 92 : 92;
+		enemyHp = GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyMaxHp : Consts.NormalModeNormalEnemyMaxHp;
 
 		alpha = 0;
 
@@ -151,7 +151,7 @@ public class HitAction : BaseScene
 		tex = (Texture)Resources.Load("Textures/Character/act" + (id + 4).ToString());
 		
 		//希少種判定
-		if(GlobalData.selectCharaData.id >= 11 && GlobalData.selectCharaData.id <= 14)
+		if(GlobalData.selectCharaData.id >= Consts.OssanRareRanegMin && GlobalData.selectCharaData.id <= Consts.OssanRareRanegMax)
 		{
 			isRare = true;
 			isWakeUp= true;
@@ -180,17 +180,17 @@ public class HitAction : BaseScene
 			{
 				// The stages move forward through mode: 0 for hp above 81, 1 for hp below 81, then
 				// 2 or 3 as hp falls. Stage guards use <= so a skipped stage can still be reached.
-				if(enemyHp > (GlobalData.optionData.isHardMode ? 81 : 81) && mode == 0)
+				if(enemyHp > (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyState1MinHp : Consts.NormalModeNormalEnemyState1MinHp) && mode == 0)
 				{
 					mode = 1;
 					fishActAnimation.animation.Play("HitPosition1");
 				}
-				else if(enemyHp < (GlobalData.optionData.isHardMode ? 81 : 81) && enemyHp > (GlobalData.optionData.isHardMode ? 75.5f : 75.5f) && mode <= 1)
+				else if(enemyHp < (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyState2MaxHp : Consts.NormalModeNormalEnemyState2MaxHp) && enemyHp > (GlobalData.optionData.isHardMode ? Consts.HardModeRareEnemyStateWakeUpHp : Consts.NormalModeRareEnemyStateWakeUpHp) && mode <= 1)
 				{
 					mode = 2;
 					fishActAnimation.animation.Play("HitPosition2");
 				}
-				else if(enemyHp <= (GlobalData.optionData.isHardMode ? 75.5f : 75.5f) && enemyHp >= (GlobalData.optionData.isHardMode ? 59 : 59) && mode <= 2 && isWakeUp)
+				else if(enemyHp <= (GlobalData.optionData.isHardMode ? Consts.HardModeRareEnemyStateWakeUpHp : Consts.NormalModeRareEnemyStateWakeUpHp) && enemyHp >= (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyMinHp : Consts.NormalModeNormalEnemyMinHp) && mode <= 2 && isWakeUp)
 				{
 					mode = 0;
 					enemyHp = 92;
@@ -200,12 +200,12 @@ public class HitAction : BaseScene
 					SoundManager.Instance.PlayVoice(VoiceID.PopUpHon);
 					StartCoroutine("AnimWaitCoroutine");
 				}					
-				else if(enemyHp < (GlobalData.optionData.isHardMode ? 72 : 72) && enemyHp > (GlobalData.optionData.isHardMode ? 59 : 59) && mode <= 2 && !isWakeUp)
+				else if(enemyHp < (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyState3MaxHp : Consts.NormalModeNormalEnemyState3MaxHp) && enemyHp > (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyState3MinHp : Consts.NormalModeNormalEnemyState3MinHp) && mode <= 2 && !isWakeUp)
 				{
 					mode = 3;
 					fishActAnimation.animation.Play("HitPosition3");
 				}
-				else if(enemyHp <= (GlobalData.optionData.isHardMode ? 59 : 59) && mode <= 3 || tension >= (GlobalData.optionData.isHardMode ? 92 : 92) && mode != 5)
+				else if(enemyHp <= (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyMinHp : Consts.NormalModeNormalEnemyMinHp) && mode <= 3 || tension >= (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyMaxTension : Consts.NormalModeNormalEnemyMaxTension) && mode != 5)
 				{
 					fishActAnimation.animation.Stop();
 
@@ -223,7 +223,7 @@ public class HitAction : BaseScene
 					// Tension wins only while hp is still above 59. At hp <= 59 the fish counts as
 					// caught even if tension is also high. tensionBool makes the escape message go
 					// out only once.
-					if(tension >= (GlobalData.optionData.isHardMode ? 92 : 92) && !tensionBool && enemyHp > (GlobalData.optionData.isHardMode ? 59 : 59))
+					if(tension >= (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyMaxTension : Consts.NormalModeNormalEnemyMaxTension) && !tensionBool && enemyHp > (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyMinHp : Consts.NormalModeNormalEnemyMinHp))
 					{
 						mode = 5;
 						tension = 100;
@@ -251,22 +251,22 @@ public class HitAction : BaseScene
 		}
 		else
 		{
-			if(enemyHp > (GlobalData.optionData.isHardMode ? 81 : 81) && mode == 0)
+			if(enemyHp > (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyState1MinHp : Consts.NormalModeNormalEnemyState1MinHp) && mode == 0)
 			{
 				mode = 1;
 				fishActAnimation.animation.Play("HitPosition1");
 			}
-			else if(enemyHp < (GlobalData.optionData.isHardMode ? 81 : 81) && enemyHp > (GlobalData.optionData.isHardMode ? 72 : 72) && mode <= 1)
+			else if(enemyHp < (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyState2MaxHp : Consts.NormalModeNormalEnemyState2MaxHp) && enemyHp > (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyState2MinHp : Consts.NormalModeNormalEnemyState2MinHp) && mode <= 1)
 			{
 				mode = 2;
 				fishActAnimation.animation.Play("HitPosition2");
 			}
-			else if(enemyHp < (GlobalData.optionData.isHardMode ? 72 : 72) && enemyHp > (GlobalData.optionData.isHardMode ? 59 : 59) && mode <= 2)
+			else if(enemyHp < (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyState3MaxHp : Consts.NormalModeNormalEnemyState3MaxHp) && enemyHp > (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyState3MinHp : Consts.NormalModeNormalEnemyState3MinHp) && mode <= 2)
 			{
 				mode = 3;
 				fishActAnimation.animation.Play("HitPosition3");
 			}
-			else if(enemyHp <= (GlobalData.optionData.isHardMode ? 59 : 59) && mode <= 3 || tension >= (GlobalData.optionData.isHardMode ? 92 : 92) && mode != 5)
+			else if(enemyHp <= (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyMinHp : Consts.NormalModeNormalEnemyMinHp) && mode <= 3 || tension >= (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyMaxTension : Consts.NormalModeNormalEnemyMaxTension) && mode != 5)
 			{
 				fishActAnimation.animation.Stop();
 				
@@ -281,7 +281,7 @@ public class HitAction : BaseScene
 				dangerSprite.animation.Stop("TensionDialogAnim");
 				dangerSprite.SetActive(false);
 				
-				if(tension >= (GlobalData.optionData.isHardMode ? 92 : 92) && !tensionBool && enemyHp > (GlobalData.optionData.isHardMode ? 59 : 59))
+				if(tension >= (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyMaxTension : Consts.NormalModeNormalEnemyMaxTension) && !tensionBool && enemyHp > (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyMinHp : Consts.NormalModeNormalEnemyMinHp))
 				{
 					mode = 5;
 					tension = 100;
@@ -308,13 +308,13 @@ public class HitAction : BaseScene
 		if(mode < 4)
 		{ 
 			//テンションに合わせてアルファ値変更
-			float al = (tension - (GlobalData.optionData.isHardMode ? 59 : 59)) / ((GlobalData.optionData.isHardMode ? 92 : 92) - (GlobalData.optionData.isHardMode ? 59 : 59));
+			float al = (tension - (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyMinTension : Consts.NormalModeNormalEnemyMinTension)) / ((GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyMaxTension : Consts.NormalModeNormalEnemyMaxTension) - (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyMinTension : Consts.NormalModeNormalEnemyMinTension));
 			alpha = Mathf.Lerp(alpha, al, 0.05f);
 			backGround.color = ColorHelper.ColorByAlpha(Colors.WarningRed, alpha);
 			
 			
 			//テンションに合わせてアニメーション速彩変更
-			if(tension >= (GlobalData.optionData.isHardMode ? 75.5f : 75.5f) && tension < (GlobalData.optionData.isHardMode ? 83.75f : 83.75f))
+			if(tension >= (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyState1TensionMin : Consts.NormalModeNormalEnemyState1TensionMin) && tension < (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyState1TensionMax : Consts.NormalModeNormalEnemyState1TensionMax))
 			{
 				dangerSprite.animation.GetClip("TensionDialogAnim").frameRate = 60;
 				if(!dangerSprite.animation.isPlaying)
@@ -322,7 +322,7 @@ public class HitAction : BaseScene
 					dangerSprite.animation.Play("TensionDialogAnim");
 				}
 			}
-			else if(tension >= (GlobalData.optionData.isHardMode ? 83.75f : 83.75f) && tension <= (GlobalData.optionData.isHardMode ? 92 : 92))
+			else if(tension >= (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyState2TensionMin : Consts.NormalModeNormalEnemyState2TensionMin) && tension <= (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyState2TensionMax : Consts.NormalModeNormalEnemyState2TensionMax))
 			{
 				dangerSprite.animation.GetClip("TensionDialogAnim").frameRate = 120;
 				if(!dangerSprite.animation.isPlaying)
@@ -351,7 +351,7 @@ public class HitAction : BaseScene
 			// back to its starting value because it is static.
 			if (timer > waitingTime)
 			{
-				tension = GlobalData.optionData.isHardMode ? 59 : 59;
+				tension = GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyMinTension : Consts.NormalModeNormalEnemyMinTension;
 				ApplicationHelper.LoadLevel(Levels.Result);
 			}	
 		}

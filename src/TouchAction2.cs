@@ -80,11 +80,11 @@ public class TouchAction2 : MonoBehaviour
 	{
 		tensionBool = false;
 		
-		// Both branches of the hard-mode ternary give the same value, so the mode has no effect
-		// here or in the thresholds below.
-		tension = GlobalData.optionData.isHardMode ? 59 : 59;
+		// Hard mode's values in Consts equal normal mode's, so the mode has no effect here or in
+		// the thresholds below.
+		tension = GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyMinTension : Consts.NormalModeNormalEnemyMinTension;
 
-		enemyHp = GlobalData.optionData.isHardMode ? 92 : 92;
+		enemyHp = GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyMaxHp : Consts.NormalModeNormalEnemyMaxHp;
 
 		alpha = 0;
 
@@ -116,7 +116,7 @@ public class TouchAction2 : MonoBehaviour
 		tex = (Texture)Resources.Load("Textures/Character/act" + (id + 4).ToString());
 		
 		//希少種判定
-		if(GlobalData.selectCharaData.id >= 11 && GlobalData.selectCharaData.id <= 14)
+		if(GlobalData.selectCharaData.id >= Consts.OssanRareRanegMin && GlobalData.selectCharaData.id <= Consts.OssanRareRanegMax)
 		{
 			isRare = true;
 			isWakeUp= true;
@@ -178,17 +178,17 @@ public class TouchAction2 : MonoBehaviour
 			{
 				// Unlike HitAction, each stage here needs mode to equal the one before it. If a
 				// stage is skipped within a single frame, the later stages never fire.
-				if(enemyHp > (GlobalData.optionData.isHardMode ? 81 : 81) && mode == 0)
+				if(enemyHp > (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyState1MinHp : Consts.NormalModeNormalEnemyState1MinHp) && mode == 0)
 				{
 					mode = 1;
 					fishActAnimation.animation.Play("HitPosition1");
 				}
-				else if(enemyHp < (GlobalData.optionData.isHardMode ? 81 : 81) && enemyHp > (GlobalData.optionData.isHardMode ? 75.5f : 75.5f) && mode == 1)
+				else if(enemyHp < (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyState2MaxHp : Consts.NormalModeNormalEnemyState2MaxHp) && enemyHp > (GlobalData.optionData.isHardMode ? Consts.HardModeRareEnemyStateWakeUpHp : Consts.NormalModeRareEnemyStateWakeUpHp) && mode == 1)
 				{
 					mode = 2;
 					fishActAnimation.animation.Play("HitPosition2");
 				}
-				else if(enemyHp <= (GlobalData.optionData.isHardMode ? 75.5f : 75.5f) && enemyHp >= (GlobalData.optionData.isHardMode ? 59 : 59) && mode == 2 && isWakeUp)
+				else if(enemyHp <= (GlobalData.optionData.isHardMode ? Consts.HardModeRareEnemyStateWakeUpHp : Consts.NormalModeRareEnemyStateWakeUpHp) && enemyHp >= (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyMinHp : Consts.NormalModeNormalEnemyMinHp) && mode == 2 && isWakeUp)
 				{
 					mode = 0;
 					enemyHp = 92;
@@ -198,12 +198,12 @@ public class TouchAction2 : MonoBehaviour
 					SoundManager.Instance.PlayVoice(VoiceID.PopUpHon);
 					StartCoroutine("AnimWaitCoroutine");
 				}					
-				else if(enemyHp < (GlobalData.optionData.isHardMode ? 72 : 72) && enemyHp > (GlobalData.optionData.isHardMode ? 59 : 59) && mode == 2)
+				else if(enemyHp < (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyState3MaxHp : Consts.NormalModeNormalEnemyState3MaxHp) && enemyHp > (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyState3MinHp : Consts.NormalModeNormalEnemyState3MinHp) && mode == 2)
 				{
 					mode = 3;
 					fishActAnimation.animation.Play("HitPosition3");
 				}
-				else if(enemyHp <= (GlobalData.optionData.isHardMode ? 59 : 59) && mode == 3 || tension >= (GlobalData.optionData.isHardMode ? 92 : 92) && mode != 5)
+				else if(enemyHp <= (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyMinHp : Consts.NormalModeNormalEnemyMinHp) && mode == 3 || tension >= (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyMaxTension : Consts.NormalModeNormalEnemyMaxTension) && mode != 5)
 				{
 					fishActAnimation.animation.Stop();
 
@@ -220,7 +220,7 @@ public class TouchAction2 : MonoBehaviour
 					
 					// When hp is at or below 59 the fight counts as a catch, even if tension has
 					// also reached its limit.
-					if(tension >= (GlobalData.optionData.isHardMode ? 92 : 92) && !tensionBool && enemyHp > (GlobalData.optionData.isHardMode ? 59 : 59))
+					if(tension >= (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyMaxTension : Consts.NormalModeNormalEnemyMaxTension) && !tensionBool && enemyHp > (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyMinHp : Consts.NormalModeNormalEnemyMinHp))
 					{
 						mode = 5;
 						tension = 100;
@@ -244,22 +244,22 @@ public class TouchAction2 : MonoBehaviour
 		}
 		else
 		{
-			if(enemyHp > (GlobalData.optionData.isHardMode ? 81 : 81) && mode == 0)
+			if(enemyHp > (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyState1MinHp : Consts.NormalModeNormalEnemyState1MinHp) && mode == 0)
 			{
 				mode = 1;
 				fishActAnimation.animation.Play("HitPosition1");
 			}
-			else if(enemyHp < (GlobalData.optionData.isHardMode ? 81 : 81) && enemyHp > (GlobalData.optionData.isHardMode ? 72 : 72) && mode == 1)
+			else if(enemyHp < (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyState2MaxHp : Consts.NormalModeNormalEnemyState2MaxHp) && enemyHp > (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyState2MinHp : Consts.NormalModeNormalEnemyState2MinHp) && mode == 1)
 			{
 				mode = 2;
 				fishActAnimation.animation.Play("HitPosition2");
 			}
-			else if(enemyHp < (GlobalData.optionData.isHardMode ? 72 : 72) && enemyHp > (GlobalData.optionData.isHardMode ? 59 : 59) && mode == 2)
+			else if(enemyHp < (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyState3MaxHp : Consts.NormalModeNormalEnemyState3MaxHp) && enemyHp > (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyState3MinHp : Consts.NormalModeNormalEnemyState3MinHp) && mode == 2)
 			{
 				mode = 3;
 				fishActAnimation.animation.Play("HitPosition3");
 			}
-			else if(enemyHp <= (GlobalData.optionData.isHardMode ? 59 : 59) && mode == 3 || tension >= (GlobalData.optionData.isHardMode ? 92 : 92) && mode != 5)
+			else if(enemyHp <= (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyMinHp : Consts.NormalModeNormalEnemyMinHp) && mode == 3 || tension >= (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyMaxTension : Consts.NormalModeNormalEnemyMaxTension) && mode != 5)
 			{
 				fishActAnimation.animation.Stop();
 				
@@ -274,7 +274,7 @@ public class TouchAction2 : MonoBehaviour
 				dangerSprite.animation.Stop("TensionDialogAnim");
 				dangerSprite.SetActive(false);
 				
-				if(tension >= (GlobalData.optionData.isHardMode ? 92 : 92) && !tensionBool && enemyHp > (GlobalData.optionData.isHardMode ? 59 : 59))
+				if(tension >= (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyMaxTension : Consts.NormalModeNormalEnemyMaxTension) && !tensionBool && enemyHp > (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyMinHp : Consts.NormalModeNormalEnemyMinHp))
 				{
 					mode = 5;
 					tension = 100;
@@ -299,13 +299,13 @@ public class TouchAction2 : MonoBehaviour
 		if(mode < 4)
 		{ 
 			//テンションに合わせてアルファ値変更
-			float al = (tension - (GlobalData.optionData.isHardMode ? 59 : 59)) / ((GlobalData.optionData.isHardMode ? 92 : 92) - (GlobalData.optionData.isHardMode ? 59 : 59));
+			float al = (tension - (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyMinTension : Consts.NormalModeNormalEnemyMinTension)) / ((GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyMaxTension : Consts.NormalModeNormalEnemyMaxTension) - (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyMinTension : Consts.NormalModeNormalEnemyMinTension));
 			alpha = Mathf.Lerp(alpha, al, 0.05f);
 			backGround.color = ColorHelper.ColorByAlpha(Colors.WarningRed, alpha);
 			
 			
 			//テンションに合わせてアニメーション速彩変更
-			if(tension >= (GlobalData.optionData.isHardMode ? 75.5f : 75.5f) && tension < (GlobalData.optionData.isHardMode ? 83.75f : 83.75f))
+			if(tension >= (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyState1TensionMin : Consts.NormalModeNormalEnemyState1TensionMin) && tension < (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyState1TensionMax : Consts.NormalModeNormalEnemyState1TensionMax))
 			{
 				dangerSprite.animation.GetClip("TensionDialogAnim").frameRate = 60;
 				if(!dangerSprite.animation.isPlaying)
@@ -313,7 +313,7 @@ public class TouchAction2 : MonoBehaviour
 					dangerSprite.animation.Play("TensionDialogAnim");
 				}
 			}
-			else if(tension >= (GlobalData.optionData.isHardMode ? 83.75f : 83.75f) && tension <= (GlobalData.optionData.isHardMode ? 92 : 92))
+			else if(tension >= (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyState2TensionMin : Consts.NormalModeNormalEnemyState2TensionMin) && tension <= (GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyState2TensionMax : Consts.NormalModeNormalEnemyState2TensionMax))
 			{
 				dangerSprite.animation.GetClip("TensionDialogAnim").frameRate = 120;
 				if(!dangerSprite.animation.isPlaying)
@@ -342,7 +342,7 @@ public class TouchAction2 : MonoBehaviour
 			// the next fight starts at 59.
 			if (timer > waitingTime)
 			{
-				tension = GlobalData.optionData.isHardMode ? 59 : 59;
+				tension = GlobalData.optionData.isHardMode ? Consts.HardModeNormalEnemyMinTension : Consts.NormalModeNormalEnemyMinTension;
 				ApplicationHelper.LoadLevel(Levels.Result);
 			}	
 		}

@@ -23,7 +23,7 @@ public class AreaChara : MonoBehaviour {
 	public static void SetSelectStageCharacterList(Enums.LotteryFrame id, Enums.Location location, ref List<CharaData> list) {
 		foreach (CharaData chara in GlobalData.charaData) {
 			// 5人目以降のキャラ保障
-			if (chara.id >= 1 && chara.id <= 3) {
+			if (chara.id >= Consts.NormalOssanIdMin && chara.id <= Consts.NormalOssanIdMax) {
 				list.Add(chara);
 			}
 			
@@ -122,7 +122,7 @@ public class AreaChara : MonoBehaviour {
 			charaDict.Add(result[i].name, proba);
 
 			// guaranteeは抽選対象にしない
-			if (result[i].id >= 1 && result[i].id <= 3) {
+			if (result[i].id >= Consts.NormalOssanIdMin && result[i].id <= Consts.NormalOssanIdMax) {
 				// Ids 1 to 3 are added only when rareLotteryCount is 0. Their names are always
 				// queued, so the draw can never pick them again.
 				if (rareLotteryCount <= 0) {

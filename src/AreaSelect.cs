@@ -115,7 +115,7 @@ public class AreaSelect : BaseScene
 		GlobalData.islocationId1Open = true;
 
 		//「会議室」
-		if (GlobalData.duraKindCount >= 15)
+		if (GlobalData.duraKindCount >= Consts.KaigishituAreaUnlockCount)
 		{
 			if (GlobalData.islocationId2Open == false)
 			{
@@ -135,11 +135,11 @@ public class AreaSelect : BaseScene
 			GlobalData.islocationId2Open = false;
 
 			unLockRestCountLabel[0].text = GlobalData.duraKindCount.ToString();
-			unLockBaseCountLabel[0].text = "/" + 15;
+			unLockBaseCountLabel[0].text = "/" + Consts.KaigishituAreaUnlockCount;
 		}
 
 		//「株主総会」
-		if (GlobalData.duraKindCount >= 30)
+		if (GlobalData.duraKindCount >= Consts.KabunushiSoukaiAreaUnlockCount)
 		{
 			if (GlobalData.islocationId3Open == false)
 			{
@@ -159,11 +159,11 @@ public class AreaSelect : BaseScene
 			GlobalData.islocationId3Open = false;
 
 			unLockRestCountLabel[1].text = GlobalData.duraKindCount.ToString();
-			unLockBaseCountLabel[1].text = "/" + 30;
+			unLockBaseCountLabel[1].text = "/" + Consts.KabunushiSoukaiAreaUnlockCount;
 		}
 
 		//「国会議事堂」
-		if (GlobalData.duraKindCount >= 50)
+		if (GlobalData.duraKindCount >= Consts.KokkaiGizidouAreaUnlockCount)
 		{
 			if (GlobalData.islocationId4Open == false)
 			{
@@ -186,7 +186,7 @@ public class AreaSelect : BaseScene
 			GlobalData.islocationId4Open = false;
 
 			unLockRestCountLabel[2].text = GlobalData.duraKindCount.ToString();
-			unLockBaseCountLabel[2].text = "/" + 50;
+			unLockBaseCountLabel[2].text = "/" + Consts.KokkaiGizidouAreaUnlockCount;
 		}
 
 		// Assumes at least 10 stamina sprites and LifeCount.life no more than the sprite count.
@@ -431,7 +431,7 @@ public class AreaSelect : BaseScene
 			flag = true;
 
 			//id 1～3
-			if (item.id >= 1 && item.id <= 3)
+			if (item.id >= Consts.NormalOssanIdMin && item.id <= Consts.NormalOssanIdMax)
 			{
 				foreach (var selectItem in list)
 				{

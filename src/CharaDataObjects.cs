@@ -53,7 +53,7 @@ public class CharaDataObjects : MonoBehaviour
 
 		foreach (var charaData in charaDatas)
 		{
-			if (charaData.id > 3)
+			if (charaData.id > Consts.NormalOssanIdMax)
 			{
 				flag = true;
 				break;

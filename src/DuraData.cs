@@ -89,11 +89,11 @@ public class DuraData
     {
         string str = string.Empty;
 
-        if (rarity >= 1 && rarity <= 3) {
+        if (rarity >= Consts.RarityIdCommonMin && rarity <= Consts.RarityIdCommonMax) {
             str = "コモン";
-        } else if (rarity >= 4 && rarity <= 4) {
+        } else if (rarity >= Consts.RarityIdRareMin && rarity <= Consts.RarityIdRareMax) {
             str = "レア";
-        } else if (rarity >= 5 && rarity <= 13) {
+        } else if (rarity >= Consts.RarityIdSRareMin && rarity <= Consts.RarityIdSRareMax) {
             str = "Ｓレア";
         } else {
             str = string.Empty;
@@ -109,7 +109,7 @@ public class DuraData
     {
         bool flag = false;
 
-        if (rarity >= 5 && rarity <= 13) {
+        if (rarity >= Consts.RarityIdSRareMin && rarity <= Consts.RarityIdSRareMax) {
             flag = true;
         } else {
             flag = false;
@@ -125,7 +125,7 @@ public class DuraData
     {
         bool flag = false;
 
-        if (rarity >= 4 && rarity <= 4) {
+        if (rarity >= Consts.RarityIdRareMin && rarity <= Consts.RarityIdRareMax) {
             flag = true;
         } else {
             flag = false;

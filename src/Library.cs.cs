@@ -164,7 +164,7 @@ public class Library : BaseScene
 			// holds 139 to 144; ids of 144 or more stay 0, leaving the last slot of page 24 empty.
 			int id = libraryPage * 6 + (i - 5);
 			
-			if(id < 144)
+			if(id < Consts.DuraDataKindNum)
 			{
 				libNo[i] = id;
 			}
@@ -414,7 +414,7 @@ public class Library : BaseScene
 				{
 					int id = libraryPage * 6 + (i - 5);
 					
-					if(id < 144)
+					if(id < Consts.DuraDataKindNum)
 					{
 						libNo[i] = id;
 					}
@@ -625,7 +625,7 @@ public class Library : BaseScene
 				{
 					int id = libraryPage * 6 + (i - 5);
 						
-					if(id < 144)
+					if(id < Consts.DuraDataKindNum)
 					{
 						libNo[i] = id;
 					}
@@ -820,13 +820,13 @@ public class Library : BaseScene
 	{
 		int n = 0;
 		
-		if (libID >= 1 && libID <= 45)
+		if (libID >= Consts.RarityTexIdCommonMin && libID <= Consts.RarityTexIdCommonMax)
 			n = 0;
-		else if (libID >= 46 && libID <= 65)
+		else if (libID >= Consts.RarityTexIdRareMin && libID <= Consts.RarityTexIdRareMax)
 			n = 1;
-		else if (libID >= 66 && libID <= 103)
+		else if (libID >= Consts.RarityTexIdSRareMin && libID <= Consts.RarityTexIdSRareMax)
 			n = 2;
-		else if (libID >= 104 && libID <= 143)
+		else if (libID >= Consts.RarityTexIdSRare2Min && libID <= Consts.RarityTexIdSRare2Max)
 			n = 3;
 		
 		return n;
@@ -859,7 +859,7 @@ public class Library : BaseScene
 		{
 			// The check skips slots past the catalogue's end; empty slots with number 0 still get
 			// a count and are blinded when it is 0.
-			if(this.libNo[i] < 144)
+			if(this.libNo[i] < Consts.DuraDataKindNum)
 			{
 				libCount[i] = this.duraData[i].getCount;
 				this.GetGameObj(libCount[i], i);

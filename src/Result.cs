@@ -64,10 +64,10 @@ public class Result : BaseScene
 			int count = PlayerSave.GetInt("dura" + GlobalData.selectDuraData.no);
 			// A stored count of 99 means the cap is reached; the reward check runs only below it,
 			// so a capped catch never pays out again.
-			bool isLimitCheck = count == 99 ? false : true;//計算する場合のみ
+			bool isLimitCheck = count == Consts.DuraCountMax ? false : true;//計算する場合のみ
 
 			// Counts saturate at 99: a stored 99 stays 99 on the next catch.
-			int setCount = Mathf.Clamp(count + 1, 0, 99);
+			int setCount = Mathf.Clamp(count + 1, Consts.DuraCountMin, Consts.DuraCountMax);
 
 			// Only the first entry with a matching number is updated; the break stops any later
 			// duplicate from being touched.
@@ -270,13 +270,13 @@ public class Result : BaseScene
 	private int GetAtlasIndex(int libID)
 	{
 		int index = 0;
-		if (libID >= 1 && libID <= 45) {
+		if (libID >= Consts.RarityTexIdCommonMin && libID <= Consts.RarityTexIdCommonMax) {
 			index = 0;
-		} else if (libID >= 46 && libID <= 65) {
+		} else if (libID >= Consts.RarityTexIdRareMin && libID <= Consts.RarityTexIdRareMax) {
 			index = 1;
-		} else if (libID >= 66 && libID <= 103) {
+		} else if (libID >= Consts.RarityTexIdSRareMin && libID <= Consts.RarityTexIdSRareMax) {
 			index = 2;
-		} else if (libID >= 104 && libID <= 143) {
+		} else if (libID >= Consts.RarityTexIdSRare2Min && libID <= Consts.RarityTexIdSRare2Max) {
 			index = 3;
 		}
 		return index;

@@ -130,7 +130,7 @@ public class SaveAndLoad : UnityEngine.MonoBehaviour {
 
             // The loop runs from 1 to 143 inclusive, so there is no "dura0" key. Every loop over
             // dura keys in this class uses the same bounds.
-            for(int i = 1; i < 144; i++)
+            for(int i = 1; i < Consts.DuraDataKindNum; i++)
             {
                 PlayerSave.SetString(
                     "dura" + i,
@@ -637,7 +637,7 @@ public class SaveAndLoad : UnityEngine.MonoBehaviour {
             GlobalData.duraKindCount = 0;
             GlobalData.duraKindQueue = new Queue();
 
-            for(int i = 1; i < 144; i++)
+            for(int i = 1; i < Consts.DuraDataKindNum; i++)
             {
 
                 // A missing key is created as 0 and is not counted as collected.
@@ -1288,7 +1288,7 @@ public class SaveAndLoad : UnityEngine.MonoBehaviour {
         
 
         //ダーヒット番号削除
-        for(int i = 1; i < 144; i++)
+        for(int i = 1; i < Consts.DuraDataKindNum; i++)
         {
             PlayerSave.SetString(
                     "dura" + i,
@@ -1449,7 +1449,7 @@ public class SaveAndLoad : UnityEngine.MonoBehaviour {
         
 
         //ダーヒット番号削除
-        for(int i = 1; i < 144; i++)
+        for(int i = 1; i < Consts.DuraDataKindNum; i++)
         {
             PlayerSave.SetString(
                     "dura" + i,
@@ -1499,7 +1499,7 @@ public class SaveAndLoad : UnityEngine.MonoBehaviour {
         
 
         //ダーヒット番号を全て設定
-        for(int i = 1; i < 144; i++)
+        for(int i = 1; i < Consts.DuraDataKindNum; i++)
         {
             PlayerSave.SetString(
                     "dura" + i,
@@ -1524,7 +1524,7 @@ public class SaveAndLoad : UnityEngine.MonoBehaviour {
 
         // Every key was set to 1 just above, so this loop counts all 143 and fills the queue with
         // 1 to 143.
-        for(int i = 1; i < 144; i++)
+        for(int i = 1; i < Consts.DuraDataKindNum; i++)
         {
 
             if(PlayerSave.HasKey("dura" + i.ToString())){
@@ -1597,7 +1597,7 @@ public class SaveAndLoad : UnityEngine.MonoBehaviour {
 
         // Any count above 0 counts as collected. A num of 0 or less removes the item from the
         // count.
-        for(int i = 1; i < 144; i++)
+        for(int i = 1; i < Consts.DuraDataKindNum; i++)
         {
 
             if(PlayerSave.HasKey("dura" + i.ToString())){
@@ -1621,9 +1621,9 @@ public class SaveAndLoad : UnityEngine.MonoBehaviour {
         // The unlock thresholds are 15, 30 and 50 different items. For example, with 32 collected,
         // areas 2 and 3 open and area 4 stays closed. A count that falls below a threshold closes
         // that area again.
-        GlobalData.islocationId2Open = GlobalData.duraKindCount >= 15 ? true : false;
-        GlobalData.islocationId3Open = GlobalData.duraKindCount >= 30 ? true : false;
-        GlobalData.islocationId4Open = GlobalData.duraKindCount >= 50 ? true : false;
+        GlobalData.islocationId2Open = GlobalData.duraKindCount >= Consts.KaigishituAreaUnlockCount ? true : false;
+        GlobalData.islocationId3Open = GlobalData.duraKindCount >= Consts.KabunushiSoukaiAreaUnlockCount ? true : false;
+        GlobalData.islocationId4Open = GlobalData.duraKindCount >= Consts.KokkaiGizidouAreaUnlockCount ? true : false;
 
         // 保存
         PlayerSave.Save();

@@ -287,7 +287,7 @@ public class StartSceneScript : BaseScene
 		{
 			// Index 1 (hard mode) can be chosen only when duraKindCount is at least 50. Below that
 			// it is disabled and grey, label included.
-			if (GlobalData.duraKindCount >= 50)
+			if (GlobalData.duraKindCount >= Consts.KokkaiGizidouAreaUnlockCount)
 			{
 				if (GlobalData.optionData.isHardMode)
 				{

@@ -346,7 +346,7 @@ public class TextRead : MonoBehaviour
 	{
 		string[] charaTxt_Array ;
 		// At most 16 entries, so at most 14 character rows.
-		charaTxt_Array = charaTxt.Split(new string[] { "\r\n" }, 16, System.StringSplitOptions.None);
+		charaTxt_Array = charaTxt.Split(new string[] { "\r\n" }, Consts.OssanDataKindNum + 1, System.StringSplitOptions.None);
 		
 		string[] charaData_Array ;
 		int ct = 0;
@@ -362,7 +362,7 @@ public class TextRead : MonoBehaviour
 			
 			// The column limit puts any extra commas into the last field. Column 0 is never read,
 			// and a row with fewer than 9 columns throws.
-			charaData_Array = str.Split(new char[] { ',' }, 9, System.StringSplitOptions.None);
+			charaData_Array = str.Split(new char[] { ',' }, Consts.OssanDataCulumnNum, System.StringSplitOptions.None);
 			
             //CharaData
             CharaData data_1 = new CharaData();
@@ -385,7 +385,7 @@ public class TextRead : MonoBehaviour
 		}
 		
 		// At most 145 entries, so at most 143 collectible rows.
-		charaTxt_Array = duraTxt.Split(new string[] { "\r\n" }, 145, System.StringSplitOptions.None);
+		charaTxt_Array = duraTxt.Split(new string[] { "\r\n" }, Consts.DuraDataKindNum + 1, System.StringSplitOptions.None);
 		
 		ct = 0;
 		foreach(string str in charaTxt_Array) 
@@ -398,7 +398,7 @@ public class TextRead : MonoBehaviour
 				continue;
 			}
 			
-			charaData_Array = str.Split(new char[] { ',' }, 14, System.StringSplitOptions.None);
+			charaData_Array = str.Split(new char[] { ',' }, Consts.DuraDataCulumnNum, System.StringSplitOptions.None);
 			
 			//DuraData
 			DuraData data_2 = new DuraData();
@@ -426,7 +426,7 @@ public class TextRead : MonoBehaviour
 		}
 		
 		// At most 6 entries, so at most 4 location rows.
-		charaTxt_Array = locationTxt.Split(new string[] { "\r\n" }, 6, System.StringSplitOptions.None);
+		charaTxt_Array = locationTxt.Split(new string[] { "\r\n" }, Consts.LocationDataKindNum + 1, System.StringSplitOptions.None);
 		
 		ct = 0;
 		foreach(string str in charaTxt_Array) 
@@ -439,7 +439,7 @@ public class TextRead : MonoBehaviour
 				continue;
 			}
 			
-			charaData_Array = str.Split(new char[] { ',' }, 3, System.StringSplitOptions.None);
+			charaData_Array = str.Split(new char[] { ',' }, Consts.LocationDataCulumnNum, System.StringSplitOptions.None);
 			
             //LocationData
             LocationData data_3 = new LocationData();
@@ -451,7 +451,7 @@ public class TextRead : MonoBehaviour
 		}
 		
 		// At most 50 entries, so at most 48 appearance rows.
-		charaTxt_Array = locationAppearanceTxt.Split(new string[] { "\r\n" }, 50, System.StringSplitOptions.None);
+		charaTxt_Array = locationAppearanceTxt.Split(new string[] { "\r\n" }, Consts.LocationAppearanceDataKindNum + 1, System.StringSplitOptions.None);
 		
 		ct = 0;
 		foreach(string str in charaTxt_Array) 
@@ -464,7 +464,7 @@ public class TextRead : MonoBehaviour
 				continue;
 			}
 			
-			charaData_Array = str.Split(new char[] { ',' }, 7, System.StringSplitOptions.None);
+			charaData_Array = str.Split(new char[] { ',' }, Consts.LocationAppearanceDataCulumnNum, System.StringSplitOptions.None);
 			
 			//LocationAppearanceData
 			LocationAppearanceData data_4 = new LocationAppearanceData();
@@ -480,7 +480,7 @@ public class TextRead : MonoBehaviour
 		}
 		
 		// At most 5 entries, so at most 3 item rows.
-		charaTxt_Array = itemTxt.Split(new string[] { "\r\n" }, 5, System.StringSplitOptions.None);
+		charaTxt_Array = itemTxt.Split(new string[] { "\r\n" }, Consts.ItemDataKindNum + 1, System.StringSplitOptions.None);
 		
 		ct = 0;
 		foreach(string str in charaTxt_Array) 
@@ -493,7 +493,7 @@ public class TextRead : MonoBehaviour
 				continue;
 			}
 			
-			charaData_Array = str.Split(new char[] { ',' }, 3, System.StringSplitOptions.None);
+			charaData_Array = str.Split(new char[] { ',' }, Consts.ItemDataCulumnNum, System.StringSplitOptions.None);
 			
 			//ItemData
 			ItemData data_5 = new ItemData();
@@ -505,7 +505,7 @@ public class TextRead : MonoBehaviour
 		}
 		
 		// At most 45 entries, so at most 43 reward rows.
-		charaTxt_Array = rewardTxt.Split(new string[] { "\r\n" }, 45, System.StringSplitOptions.None);
+		charaTxt_Array = rewardTxt.Split(new string[] { "\r\n" }, Consts.RewardDataKindNum + 1, System.StringSplitOptions.None);
 		
 		ct = 0;
 		foreach(string str in charaTxt_Array) 
@@ -520,7 +520,7 @@ public class TextRead : MonoBehaviour
 			
 			// Reward rows must be parsed before reward patterns, because GetRewardData looks them
 			// up.
-			charaData_Array = str.Split(new char[] { ',' }, 5, System.StringSplitOptions.None);
+			charaData_Array = str.Split(new char[] { ',' }, Consts.RewardDataCulumnNum, System.StringSplitOptions.None);
 			
 			//RewardData
 			RewardData data_6 = new RewardData();
@@ -535,7 +535,7 @@ public class TextRead : MonoBehaviour
 		
 		// At most 76 entries, so at most 74 pattern rows, each holding ten pairs of count and
 		// reward id.
-		charaTxt_Array = rewardPatternTxt.Split(new string[] { "\r\n" }, 76, System.StringSplitOptions.None);
+		charaTxt_Array = rewardPatternTxt.Split(new string[] { "\r\n" }, Consts.RewardPatternDataKindNum + 1, System.StringSplitOptions.None);
 		
 		ct = 0;
 		foreach(string str in charaTxt_Array) 
@@ -548,7 +548,7 @@ public class TextRead : MonoBehaviour
 				continue;
 			}
 			
-			charaData_Array = str.Split(new char[] { ',' }, 22, System.StringSplitOptions.None);
+			charaData_Array = str.Split(new char[] { ',' }, Consts.RewardPatternDataCulumnNum, System.StringSplitOptions.None);
 			
 			//RewardPatternData
 			RewardPatternData data_7 = new RewardPatternData();

@@ -109,7 +109,7 @@ public class ApplicationHelper : MonoBehaviour
 		
 		// Stored for OnPreEffectFinish, which loads it once the 0.35 s screen effect ends.
 		nextLevelName = name;
-		ScreenEffectManager.Start( ScreenEffectManager.TYPE.Start, 0.35f, OnPreEffectFinish );
+		ScreenEffectManager.Start( ScreenEffectManager.TYPE.Start, Consts.CommonScreenChangeFadeTime, OnPreEffectFinish );
 	}
 	public static void LoadLevelWithEffect ( string name )
 	{

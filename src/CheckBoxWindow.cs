@@ -33,7 +33,7 @@ public class CheckBoxWindow : Window
         checkBox = new CheckBox(18, 18, false, checkBoxText);
 
         EnableDarkScreen(Consts.CommonDarkScreenColor);
-        ttComment = new TextureText(message, 18, Color.white);
+        ttComment = new TextureText(message, Consts.WindowMessageFontSize, Color.white);
         // The text wraps at the window width minus 70. The height is left at the screen height so
         // it never clips vertically.
         ttComment.SetAreaSize(new Vector2(rectOpen.width - 70f, Screen.height));
@@ -107,14 +107,14 @@ public class CheckBoxWindow : Window
             float x = 0f;
             float y = 0f;
 
-            x = this.rectNow.x + 40;
-            y = this.rectNow.y + 48 - 18;
+            x = this.rectNow.x + Consts.WindowMessageX;
+            y = this.rectNow.y + Consts.WindowMessageY - 18;
             this.ttComment.Draw(x, y, TextureText.TextAlign.Default);
 
-            x = this.rectOpen.x + 40;
+            x = this.rectOpen.x + Consts.WindowMessageX;
             // The checkbox uses rectOpen while the comment uses rectNow. Both are equal here
             // because this code runs only after the open animation.
-            y = this.rectOpen.y + 48 + 18;
+            y = this.rectOpen.y + Consts.WindowMessageY + 18;
             this.checkBox.Draw(x, y);
         }
     }
@@ -137,7 +137,7 @@ public class CheckBoxWindow : Window
     public void ExecOkButton()
     {
         this.result = Result.OK;
-        Close(0.2f);
+        Close(Consts.CommonWindowOpenCloseTime);
     }
 
     public bool ButtonOkButton(bool isExec)

@@ -183,7 +183,7 @@ public class DownloadTextureManager : MonoBehaviour {
 			return;
 		}
 		// A null url is dropped here but is not checked in the two-argument overload.
-		AddUrl(0, url); // キャッシュグループ「指定の無いもの」に登録
+		AddUrl(TextureCache.GroupIdDefault, url); // キャッシュグループ「指定の無いもの」に登録
 	}
 	
 	public static int GetUrlNum() {

@@ -244,8 +244,8 @@ public class GlobalData
 	{
 		// This is wider than the 800-unit screen area, so with the defaults it gives (0, 0, 950,
 		// 480) while the screen area is (0, 0, 800, 480). It follows screenPosX and screenPosY.
-		float width = 950f;
-		float height = 480f;
+		float width = Consts.CommonAreaWidth;
+		float height = Consts.CommonAreaHeight;
 		
 		float x = screenPosX;
 		float y = screenPosY;

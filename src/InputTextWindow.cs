@@ -46,7 +46,7 @@ public class InputTextWindow : Window
         this.windowType = windowType;
         this.textRect = textRect;
 
-        ttComment = new TextureText(message, 18, Color.white);
+        ttComment = new TextureText(message, Consts.WindowMessageFontSize, Color.white);
         ttInput = new TextureText(defaultText, 20, Color.white);
 
         this.onCloseFinish = onCloseFinish;
@@ -189,7 +189,7 @@ public class InputTextWindow : Window
                 if (WindowManager.IsFocus(this))
                 {
                     result = Result.Cancel;
-                    Close(0.2f);
+                    Close(Consts.CommonWindowOpenCloseTime);
                 }
             }
         }
@@ -198,7 +198,7 @@ public class InputTextWindow : Window
     private void OnPushOkButton()
     {
         result = Result.OK;
-        Close(0.2f);
+        Close(Consts.CommonWindowOpenCloseTime);
     }
 
     public override void DrawTextField()

@@ -79,7 +79,7 @@ public class MessageWindow : Window
     public static MessageWindow CreateWindow(string title, string message, OnCloseFinishHandler onCloseFinish)
     {
         // Font size 18 and no auto-close are the defaults for the short overloads.
-        return CreateWindow(WindowType.Normal, 0f, false, title, message, 18, onCloseFinish);
+        return CreateWindow(WindowType.Normal, 0f, false, title, message, Consts.WindowMessageFontSize, onCloseFinish);
     }
     
     public static MessageWindow CreateWindow(string title, string message, int messageFontSize, OnCloseFinishHandler onCloseFinish)
@@ -89,12 +89,12 @@ public class MessageWindow : Window
 
     public static MessageWindow CreateWindow(WindowType windowType, string title, string message, OnCloseFinishHandler onCloseFinish)
     {
-        return CreateWindow(windowType, 0f, false, title, message, 18, onCloseFinish);
+        return CreateWindow(windowType, 0f, false, title, message, Consts.WindowMessageFontSize, onCloseFinish);
     }
 
     public static MessageWindow CreateWindow(WindowType windowType, float autoCloseTime, bool isModalWindow, string title, string message, OnCloseFinishHandler onCloseFinish)
     {
-        return CreateWindow(windowType, autoCloseTime, isModalWindow, title, message, 18, onCloseFinish);
+        return CreateWindow(windowType, autoCloseTime, isModalWindow, title, message, Consts.WindowMessageFontSize, onCloseFinish);
     }
 
     public static MessageWindow CreateWindow(WindowType windowType, float autoCloseTime, bool isModalWindow, string title, string message, int messageFontSize, OnCloseFinishHandler onCloseFinish)
@@ -166,7 +166,7 @@ public class MessageWindow : Window
                 // animation plays.
                 isAutoClose = false;
                 result = Result.OK;
-                Close(0.2f);
+                Close(Consts.CommonWindowOpenCloseTime);
             }
         }
 
@@ -195,23 +195,23 @@ public class MessageWindow : Window
 			{
 				float commentPosX = 0f;
 				float commentPosY = 0f;
-				commentPosX = this.rectNow.x + 40f;
-				commentPosY = this.rectNow.y + 48f;
+				commentPosX = this.rectNow.x + Consts.WindowMessageX;
+				commentPosY = this.rectNow.y + Consts.WindowMessageY;
 				this.ttComment.Draw(commentPosX, commentPosY, TextureText.TextAlign.Default);
 			}
 			else if(windowType == WindowType.Middle)
 			{
 				float commentPosX = 0f;
 				float commentPosY = 0f;
-				commentPosX = this.rectNow.x + 40f;
+				commentPosX = this.rectNow.x + Consts.WindowMessageX;
 				// Middle drops the comment 12 lower than Normal. Middle and Big draw with the
 				// default alignment argument.
-				commentPosY = this.rectNow.y + 48f + 12f;
+				commentPosY = this.rectNow.y + Consts.WindowMessageY + 12f;
 				this.ttComment.Draw(commentPosX, commentPosY);
 			}
 			else if(windowType == WindowType.Big)
 			{
-				float commentPosX = this.rectNow.x + 40f;
+				float commentPosX = this.rectNow.x + Consts.WindowMessageX;
 				float commentPosY = this.rectNow.y + 40f;
 				this.ttComment.Draw(commentPosX, commentPosY);
 			}
@@ -235,7 +235,7 @@ public class MessageWindow : Window
     public void ExecOkButton()
     {
         result = Result.OK;
-        Close(0.2f);
+        Close(Consts.CommonWindowOpenCloseTime);
     }
 
     public bool ButtonOkButton(bool isExec)

@@ -414,7 +414,7 @@ public class WWWText : MonoBehaviour
                     _response_code_no = _response_code.ToString();
                 }
 
-                if (wwwText.Length < 3)
+                if (wwwText.Length < ResponseCodeLength)
                 {
                     DebugUtils.Log("レスポンスが短すぎます。 : " + "「" + wwwText + "」" + "\n\nurl=" + urlLog);
                 }
@@ -580,7 +580,7 @@ public class WWWText : MonoBehaviour
                                                     title,
                                                     message,
                                                     onClose);
-        WindowManager.AddWindow(modalWindow, true, 0.2f);
+        WindowManager.AddWindow(modalWindow, true, Consts.CommonWindowOpenCloseTime);
     }
 
     public static void CloseModalWindow()

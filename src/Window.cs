@@ -56,7 +56,7 @@ public class Window
         this.rectNow = rectClose;
         this.texWin = texWin;
 
-        this.ttTitle = new TextureText(title, 18, Consts.WindowTitleColor);
+        this.ttTitle = new TextureText(title, Consts.WindowTitleFontSize, Consts.WindowTitleColor);
         this.ttTitle.SetColorShadow(ColorHelper.RGBA2Color(165, 212, 173, 255));
         this.ttTitle.Apply();
     }

@@ -28,7 +28,7 @@ public class YesNoWindow : Window
         : base(rectOpen, rectClose, texWin, title)
     {
         EnableDarkScreen(Consts.CommonDarkScreenColor);
-        ttComment = new TextureText(message, 18, color);
+        ttComment = new TextureText(message, Consts.WindowMessageFontSize, color);
         ttComment.SetAreaSize(new Vector2(rectOpen.width - 70f, Screen.height));
         ttComment.Apply();
 
@@ -92,8 +92,8 @@ public class YesNoWindow : Window
 
             float commentPosX = 0;
             float commentPosY = 0;
-            commentPosX = this.rectNow.x + 40;
-            commentPosY = this.rectNow.y + 48;
+            commentPosX = this.rectNow.x + Consts.WindowMessageX;
+            commentPosY = this.rectNow.y + Consts.WindowMessageY;
             this.ttComment.Draw(commentPosX, commentPosY, TextureText.TextAlign.Default);
         }
     }
@@ -129,7 +129,7 @@ public class YesNoWindow : Window
             if (WindowManager.IsFocus(this))
             {
                 result = Result.Yes;
-                Close(0.2f);
+                Close(Consts.CommonWindowOpenCloseTime);
                 isPush = true;
             }
         }
@@ -165,7 +165,7 @@ public class YesNoWindow : Window
             if (WindowManager.IsFocus(this))
             {
                 result = Result.No;
-                Close(0.2f);
+                Close(Consts.CommonWindowOpenCloseTime);
                 isPush = true;
             }
         }

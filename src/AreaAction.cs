@@ -62,10 +62,8 @@ public class AreaAction : BaseScene
         // Each block reads the list for one frame; the lists come from
         // GlobalData.selectStageCharacters1 to 4, which AreaSelect.SetChara fills before this
         // scene loads.
-        var obj01 = this.GetComponent<CharaDataObjects>();
         var setEntity01 = GameObject.Find("Area1");
-        obj01 = setEntity01.AddComponent<CharaDataObjects>();
-        obj01 = setEntity01.GetComponent<CharaDataObjects>();
+        var obj01 = setEntity01.AddComponent<CharaDataObjects>();
         // SetCharaDatas must run before IsRareChara and CharaMaxRarity, since both read the
         // charaDatas list it builds.
         obj01.SetCharaDatas(Enums.LotteryFrame.LotteryFrame1);
@@ -77,10 +75,8 @@ public class AreaAction : BaseScene
             RareSpriteColor[0] = obj01.CharaRarityColor(charaMaxRare[0]);
         }
 
-        var obj02 = this.GetComponent<CharaDataObjects>();
         var setEntity02 = GameObject.Find("Area2");
-        obj02 = setEntity02.AddComponent<CharaDataObjects>();
-        obj02 = setEntity02.GetComponent<CharaDataObjects>();
+        var obj02 = setEntity02.AddComponent<CharaDataObjects>();
         obj02.SetCharaDatas(Enums.LotteryFrame.LotteryFrame2);
         isRareChara[1] = obj02.IsRareChara();
         charaMaxRare[1] = obj02.CharaMaxRarity();
@@ -90,10 +86,8 @@ public class AreaAction : BaseScene
             RareSpriteColor[1] = obj02.CharaRarityColor(charaMaxRare[1]);
         }
 
-        var obj03 = this.GetComponent<CharaDataObjects>();
         var setEntity03 = GameObject.Find("Area3");
-        obj03 = setEntity03.AddComponent<CharaDataObjects>();
-        obj03 = setEntity03.GetComponent<CharaDataObjects>();
+        var obj03 = setEntity03.AddComponent<CharaDataObjects>();
         obj03.SetCharaDatas(Enums.LotteryFrame.LotteryFrame3);
         isRareChara[2] = obj03.IsRareChara();
         charaMaxRare[2] = obj03.CharaMaxRarity();
@@ -103,10 +97,8 @@ public class AreaAction : BaseScene
             RareSpriteColor[2] = obj03.CharaRarityColor(charaMaxRare[2]);
         }
 
-        var obj04 = this.GetComponent<CharaDataObjects>();
         var setEntity04 = GameObject.Find("Area4");
-        obj04 = setEntity04.AddComponent<CharaDataObjects>();
-        obj04 = setEntity04.GetComponent<CharaDataObjects>();
+        var obj04 = setEntity04.AddComponent<CharaDataObjects>();
         obj04.SetCharaDatas(Enums.LotteryFrame.LotteryFrame4);
         isRareChara[3] = obj04.IsRareChara();
         charaMaxRare[3] = obj04.CharaMaxRarity();

@@ -13,11 +13,10 @@ public class ChangeResolusionModelToWindowFullSize : MonoBehaviour
         var mainCamera = GameObject.Find("Camera").GetComponent<Camera>();
         Vector2 res = mainCamera.ViewportToWorldPoint(new Vector2(1, 1));
         Debug.Log(res);
-        var v = res;
         var myTransform = this.transform;
         // An unset flag keeps the current local scale for that axis.
-        v.x = !change_width ? myTransform.localScale.x : v.x;
-        v.y = !change_height ? myTransform.localScale.y : v.y;
-        this.transform.localScale = v;
+        res.x = !change_width ? myTransform.localScale.x : res.x;
+        res.y = !change_height ? myTransform.localScale.y : res.y;
+        this.transform.localScale = res;
     }
 }

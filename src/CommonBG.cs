@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class CommonBG
@@ -20,11 +19,6 @@ public class CommonBG
 		nextRandIndex = 0;
 		indexAlpha = 1;
 		nextIndexAlpha = 0;
-
-        DateTime now = DateTime.Now;
-        DateTime day = new DateTime(now.Year, now.Month, now.Day, 5, 59, 59);
-        DateTime night = new DateTime(now.Year, now.Month, now.Day, 18, 0, 0);
-
 	}
 
 	public static void Update()

@@ -92,8 +92,7 @@ public class LifeTime : MonoBehaviour
             int kaihukuryo = kakunouDif / 900;
             // Example: 2000 s away at life 7 gives 2 lives (life 9) and carries 200 s; the clamp
             // stops at maxLife.
-            int oldLife = LifeCount.life;
-            LifeCount.life = Mathf.Clamp(oldLife + kaihukuryo, 0, LifeCount.maxLife);
+            LifeCount.life = Mathf.Clamp(LifeCount.life + kaihukuryo, 0, LifeCount.maxLife);
 
             //900で割り切れないなら余りを次の回復に持ち越す
             addSec = kakunouDif % 900;
@@ -126,8 +125,7 @@ public class LifeTime : MonoBehaviour
                 {
                     //経過秒数から回復量を取り出し
                     int kaihukuryo = (int)(sabunTime / 900.0f);
-                    int asd = LifeCount.life;
-                    LifeCount.life = Mathf.Clamp(asd + kaihukuryo, 0, LifeCount.maxLife);
+                    LifeCount.life = Mathf.Clamp(LifeCount.life + kaihukuryo, 0, LifeCount.maxLife);
                     startTime = Time.realtimeSinceStartup;
 
                     //900を超えた分をaddSecとして戻して、更新

@@ -203,7 +203,7 @@ public class AreaChara : MonoBehaviour {
 	/// if no entry matches, or if every weight is zero, the loop never ends. Wig names must be
 	/// unique.
 	/// </summary>
-	public static void SetSelectStageCharacterDuraData(Enums.Location loation, CharaData chara, ref DuraData dura) {
+	public static void SetSelectStageCharacterDuraData(Enums.Location location, CharaData chara, ref DuraData dura) {
 		DuraData[] result;
 		var duraNames = new Queue();
 
@@ -211,7 +211,7 @@ public class AreaChara : MonoBehaviour {
 		var list = new List<DuraData>();
 		int num = 0;
 		foreach (DuraData data in chara.dura) {
-			if (loation == data.locationId) {
+			if (location == data.locationId) {
 				list.Add(data);
 				++num;
 			}
@@ -261,13 +261,13 @@ public class AreaChara : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// 確率設定で抽選
-	/// </summary>
-	/// <summary>
 	/// One generator for every draw: new ones made in the same clock tick would repeat a number.
 	/// </summary>
 	private static System.Random random = new System.Random();//ランダム関数インスタンス生成
 
+	/// <summary>
+	/// 確率設定で抽選
+	/// </summary>
 	public static string lottery(Dictionary<string, int> aCharaDict)
 	{
 		//0~各確率の合算値未満の範囲で乱数を生成

@@ -32,27 +32,27 @@ public class GuiScaler {
         float a = portrait ? w : h;
         float b = portrait ? h : w;
 
-        float expr1 = a/b;  // 引き伸ばす画像の縦横比
-        float expr2 = (float)Screen.width/(float)Screen.height; // 現在の画面の縦横比
-        float expr3 = expr2/expr1;  // 引き伸ばす画像の縦横比, 現在の画面の縦横比
+        float imageAspect = a/b;  // 引き伸ばす画像の縦横比
+        float screenAspect = (float)Screen.width/(float)Screen.height; // 現在の画面の縦横比
+        float aspectRatio = screenAspect/imageAspect;  // 引き伸ばす画像の縦横比, 現在の画面の縦横比
 
         Rect r = new Rect(0.0f,0.0f,1.0f,1.0f);
-        // expr3 below 1 means the screen is relatively taller than the layout: width fits exactly
-        // and the leftover height is split equally above and below.
-        if (1.0f > expr3) { // 横が余る場合
+        // aspectRatio below 1 means the screen is relatively taller than the layout: width fits
+        // exactly and the leftover height is split equally above and below.
+        if (1.0f > aspectRatio) { // 横が余る場合
             r.x = 0.0f; r.width = 1.0f;
-            r.y = (1.0f - expr3)/2.0f; r.height = expr3;
+            r.y = (1.0f - aspectRatio)/2.0f; r.height = aspectRatio;
             
-            // Example: a 640 by 960 layout in portrait on a 1080 by 1920 screen gives expr1 0.667,
-            // expr2 0.5625, expr3 0.84375, so scale is 1080/640 = 1.6875 and the y offset is 0.078
-            // of 1920, about 150.
+            // Example: a 640 by 960 layout in portrait on a 1080 by 1920 screen gives imageAspect
+            // 0.667, screenAspect 0.5625, aspectRatio 0.84375, so scale is 1080/640 = 1.6875 and
+            // the y offset is 0.078 of 1920, about 150.
             _scale = Screen.width/a;
         }
         else {  // 縦が余る場合
             // Otherwise the inverse ratio gives the fraction of the width used, and the leftover
             // width is split equally left and right.
-            expr3 = 1.0f/expr3;
-            r.x = (1.0f - expr3)/2.0f; r.width = expr3;
+            aspectRatio = 1.0f/aspectRatio;
+            r.x = (1.0f - aspectRatio)/2.0f; r.width = aspectRatio;
             r.y = 0.0f; r.height = 1.0f;
 
             _scale = Screen.height/b;

@@ -55,9 +55,9 @@ public class Result : BaseScene
 			katuraSprite.atlas = katuraAtlas[GetAtlasIndex(GlobalData.selectDuraData.texId)];
 			katuraSprite.spriteName = GlobalData.selectDuraData.no.ToString();
 
-			bool isPointPile = false;
-			bool isConcentration = false;
-			bool isStartFiveVs = false;
+			bool isGetPoint = false;
+			bool isGetPotion = false;
+			bool isGetChum = false;
 			string reward = string.Empty;
 			int pointPile = 0;
 
@@ -75,7 +75,7 @@ public class Result : BaseScene
 				if (data.no == GlobalData.selectDuraData.no) {
 					data.getCount = setCount;
 					if (isLimitCheck && data.IsGetRewardCheck()) {
-						data.SendReward(ref isPointPile, ref isConcentration, ref isStartFiveVs, ref reward, ref pointPile);
+						data.SendReward(ref isGetPoint, ref isGetPotion, ref isGetChum, ref reward, ref pointPile);
 						rewardLabel.text = reward;
 						isReward = true;
 						rewardPanel.animation.Play();

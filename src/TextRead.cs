@@ -365,21 +365,21 @@ public class TextRead : MonoBehaviour
 			charaData_Array = str.Split(new char[] { ',' }, Consts.OssanDataCulumnNum, System.StringSplitOptions.None);
 			
             //CharaData
-            CharaData data_1 = new CharaData();
+            CharaData chara = new CharaData();
             // Empty fields fall back to defaults; any other text must parse, or the whole load
             // throws.
-            data_1.id = charaData_Array[1] != string.Empty ? int.Parse(charaData_Array[1].ToString()) : 0;
-            data_1.name = charaData_Array[2] != string.Empty ? charaData_Array[2] : string.Empty;
-            data_1.texName = charaData_Array[3] != string.Empty ? charaData_Array[3] : string.Empty;
+            chara.id = charaData_Array[1] != string.Empty ? int.Parse(charaData_Array[1].ToString()) : 0;
+            chara.name = charaData_Array[2] != string.Empty ? charaData_Array[2] : string.Empty;
+            chara.texName = charaData_Array[3] != string.Empty ? charaData_Array[3] : string.Empty;
             // An empty rarity becomes -1 cast to the enum.
-            data_1.rarity = (Enums.CharaRarity)(charaData_Array[4] != string.Empty ? int.Parse(charaData_Array[4]) : -1);
+            chara.rarity = (Enums.CharaRarity)(charaData_Array[4] != string.Empty ? int.Parse(charaData_Array[4]) : -1);
             // The files store line breaks as a literal backslash n, which is turned into real ones
             // here.
-            data_1.description = charaData_Array[5] != string.Empty ? charaData_Array[5].Replace("\\n", "\n") : string.Empty;
-            data_1.condition = charaData_Array[6] != string.Empty ? charaData_Array[6] : string.Empty;
-			data_1.proba1 = charaData_Array[7] != string.Empty ? float.Parse(charaData_Array[7], System.Globalization.CultureInfo.InvariantCulture) : 0f;
-			data_1.proba2 = charaData_Array[8] != string.Empty ? float.Parse(charaData_Array[8], System.Globalization.CultureInfo.InvariantCulture) : 0f;
-            GlobalData.charaData.Add(data_1);
+            chara.description = charaData_Array[5] != string.Empty ? charaData_Array[5].Replace("\\n", "\n") : string.Empty;
+            chara.condition = charaData_Array[6] != string.Empty ? charaData_Array[6] : string.Empty;
+			chara.proba1 = charaData_Array[7] != string.Empty ? float.Parse(charaData_Array[7], System.Globalization.CultureInfo.InvariantCulture) : 0f;
+			chara.proba2 = charaData_Array[8] != string.Empty ? float.Parse(charaData_Array[8], System.Globalization.CultureInfo.InvariantCulture) : 0f;
+            GlobalData.charaData.Add(chara);
 			
 			ct ++;
 		}
@@ -401,26 +401,26 @@ public class TextRead : MonoBehaviour
 			charaData_Array = str.Split(new char[] { ',' }, Consts.DuraDataCulumnNum, System.StringSplitOptions.None);
 			
 			//DuraData
-			DuraData data_2 = new DuraData();
-			data_2.no = charaData_Array[1] != string.Empty ? int.Parse(charaData_Array[1]) : 0;
-			data_2.texId = charaData_Array[2] != string.Empty ? int.Parse(charaData_Array[2]) : 0;
-            data_2.name = charaData_Array[3] != string.Empty ? charaData_Array[3] : string.Empty;
-            data_2.texName = charaData_Array[4] != string.Empty ? charaData_Array[4] : string.Empty;
-			data_2.rarity = charaData_Array[5] != string.Empty ? int.Parse(charaData_Array[5]) : 0;
+			DuraData dura = new DuraData();
+			dura.no = charaData_Array[1] != string.Empty ? int.Parse(charaData_Array[1]) : 0;
+			dura.texId = charaData_Array[2] != string.Empty ? int.Parse(charaData_Array[2]) : 0;
+            dura.name = charaData_Array[3] != string.Empty ? charaData_Array[3] : string.Empty;
+            dura.texName = charaData_Array[4] != string.Empty ? charaData_Array[4] : string.Empty;
+			dura.rarity = charaData_Array[5] != string.Empty ? int.Parse(charaData_Array[5]) : 0;
 			// Derived straight after rarity is set, so the two stay in step.
-			data_2.rarityTxt = data_2.GetRarityTxt();
-			data_2.description = charaData_Array[6] != string.Empty ? charaData_Array[6].Replace("\\n", "\n") : string.Empty;
-			data_2.condition = charaData_Array[7] != string.Empty ? charaData_Array[7] : string.Empty;
-            data_2.proba = charaData_Array[8] != string.Empty ? float.Parse(charaData_Array[8], System.Globalization.CultureInfo.InvariantCulture) : 0f;
-			data_2.charaId = charaData_Array[9] != string.Empty ? int.Parse(charaData_Array[9]) : 0;
-			data_2.locationId = (Enums.Location)(charaData_Array[10] != string.Empty ? int.Parse(charaData_Array[10]) : 0);
-			data_2.point = charaData_Array[11] != string.Empty ? int.Parse(charaData_Array[11]) : 0;
-			data_2.rewardPattenId = charaData_Array[12] != string.Empty ? int.Parse(charaData_Array[12]) : 0;
-                data_2.mode = (Enums.Mode)(charaData_Array[13] != string.Empty ? int.Parse(charaData_Array[13]) : 0);
+			dura.rarityTxt = dura.GetRarityTxt();
+			dura.description = charaData_Array[6] != string.Empty ? charaData_Array[6].Replace("\\n", "\n") : string.Empty;
+			dura.condition = charaData_Array[7] != string.Empty ? charaData_Array[7] : string.Empty;
+            dura.proba = charaData_Array[8] != string.Empty ? float.Parse(charaData_Array[8], System.Globalization.CultureInfo.InvariantCulture) : 0f;
+			dura.charaId = charaData_Array[9] != string.Empty ? int.Parse(charaData_Array[9]) : 0;
+			dura.locationId = (Enums.Location)(charaData_Array[10] != string.Empty ? int.Parse(charaData_Array[10]) : 0);
+			dura.point = charaData_Array[11] != string.Empty ? int.Parse(charaData_Array[11]) : 0;
+			dura.rewardPattenId = charaData_Array[12] != string.Empty ? int.Parse(charaData_Array[12]) : 0;
+                dura.mode = (Enums.Mode)(charaData_Array[13] != string.Empty ? int.Parse(charaData_Array[13]) : 0);
             // The collected count comes from saved data keyed by "dura" plus the row number, e.g.
             // "dura12".
-            data_2.getCount = PlayerSave.GetInt("dura" + data_2.no);
-			GlobalData.duraData.Add(data_2);
+            dura.getCount = PlayerSave.GetInt("dura" + dura.no);
+			GlobalData.duraData.Add(dura);
 			
 			ct ++;
 		}
@@ -442,10 +442,10 @@ public class TextRead : MonoBehaviour
 			charaData_Array = str.Split(new char[] { ',' }, Consts.LocationDataCulumnNum, System.StringSplitOptions.None);
 			
             //LocationData
-            LocationData data_3 = new LocationData();
-            data_3.id = (Enums.Location)(charaData_Array[1] != string.Empty ? int.Parse(charaData_Array[1]) : -1);
-            data_3.name = charaData_Array[2] != string.Empty ? charaData_Array[2] : string.Empty;
-            GlobalData.locationData.Add(data_3);
+            LocationData location = new LocationData();
+            location.id = (Enums.Location)(charaData_Array[1] != string.Empty ? int.Parse(charaData_Array[1]) : -1);
+            location.name = charaData_Array[2] != string.Empty ? charaData_Array[2] : string.Empty;
+            GlobalData.locationData.Add(location);
 			
 			ct ++;
 		}
@@ -467,14 +467,14 @@ public class TextRead : MonoBehaviour
 			charaData_Array = str.Split(new char[] { ',' }, Consts.LocationAppearanceDataCulumnNum, System.StringSplitOptions.None);
 			
 			//LocationAppearanceData
-			LocationAppearanceData data_4 = new LocationAppearanceData();
-			data_4.id = charaData_Array[1] != string.Empty ? int.Parse(charaData_Array[1]) : 0;
-			data_4.locationId = (Enums.Location)(charaData_Array[2] != string.Empty ? int.Parse(charaData_Array[2]) : -1);
-			data_4.lotteryFrame = (Enums.LotteryFrame)(charaData_Array[3] != string.Empty ? int.Parse(charaData_Array[3]) : 0);
-			data_4.rarityPos = charaData_Array[4] != string.Empty ? int.Parse(charaData_Array[4]) : 0;
-			data_4.isAppearance = charaData_Array[5] != string.Empty ? BoolHelper.Parse(charaData_Array[5]) : false;
-			data_4.charaId = charaData_Array[6] != string.Empty ? int.Parse(charaData_Array[6]) : 0;
-			GlobalData.locationAppearanceData.Add(data_4);
+			LocationAppearanceData locationAppearance = new LocationAppearanceData();
+			locationAppearance.id = charaData_Array[1] != string.Empty ? int.Parse(charaData_Array[1]) : 0;
+			locationAppearance.locationId = (Enums.Location)(charaData_Array[2] != string.Empty ? int.Parse(charaData_Array[2]) : -1);
+			locationAppearance.lotteryFrame = (Enums.LotteryFrame)(charaData_Array[3] != string.Empty ? int.Parse(charaData_Array[3]) : 0);
+			locationAppearance.rarityPos = charaData_Array[4] != string.Empty ? int.Parse(charaData_Array[4]) : 0;
+			locationAppearance.isAppearance = charaData_Array[5] != string.Empty ? BoolHelper.Parse(charaData_Array[5]) : false;
+			locationAppearance.charaId = charaData_Array[6] != string.Empty ? int.Parse(charaData_Array[6]) : 0;
+			GlobalData.locationAppearanceData.Add(locationAppearance);
 			
 			ct ++;
 		}
@@ -496,10 +496,10 @@ public class TextRead : MonoBehaviour
 			charaData_Array = str.Split(new char[] { ',' }, Consts.ItemDataCulumnNum, System.StringSplitOptions.None);
 			
 			//ItemData
-			ItemData data_5 = new ItemData();
-			data_5.id = charaData_Array[1] != string.Empty ? int.Parse(charaData_Array[1]) : 0;
-			data_5.name = charaData_Array[2] != string.Empty ? charaData_Array[2] : string.Empty;
-			GlobalData.itemData.Add(data_5);
+			ItemData item = new ItemData();
+			item.id = charaData_Array[1] != string.Empty ? int.Parse(charaData_Array[1]) : 0;
+			item.name = charaData_Array[2] != string.Empty ? charaData_Array[2] : string.Empty;
+			GlobalData.itemData.Add(item);
 			
 			ct ++;
 		}
@@ -523,12 +523,12 @@ public class TextRead : MonoBehaviour
 			charaData_Array = str.Split(new char[] { ',' }, Consts.RewardDataCulumnNum, System.StringSplitOptions.None);
 			
 			//RewardData
-			RewardData data_6 = new RewardData();
-			data_6.id = charaData_Array[1] != string.Empty ? int.Parse(charaData_Array[1]) : 0;
-			data_6.name = charaData_Array[2] != string.Empty ? charaData_Array[2] : string.Empty;
-			data_6.itemId = charaData_Array[3] != string.Empty ? int.Parse(charaData_Array[3]) : 0;
-			data_6.num = charaData_Array[4] != string.Empty ? int.Parse(charaData_Array[4]) : 0;
-			GlobalData.rewardData.Add(data_6);
+			RewardData reward = new RewardData();
+			reward.id = charaData_Array[1] != string.Empty ? int.Parse(charaData_Array[1]) : 0;
+			reward.name = charaData_Array[2] != string.Empty ? charaData_Array[2] : string.Empty;
+			reward.itemId = charaData_Array[3] != string.Empty ? int.Parse(charaData_Array[3]) : 0;
+			reward.num = charaData_Array[4] != string.Empty ? int.Parse(charaData_Array[4]) : 0;
+			GlobalData.rewardData.Add(reward);
 			
 			ct ++;
 		}
@@ -551,40 +551,40 @@ public class TextRead : MonoBehaviour
 			charaData_Array = str.Split(new char[] { ',' }, Consts.RewardPatternDataCulumnNum, System.StringSplitOptions.None);
 			
 			//RewardPatternData
-			RewardPatternData data_7 = new RewardPatternData();
-			data_7.id = charaData_Array[1] != string.Empty ? int.Parse(charaData_Array[1]) : 0;
-			data_7.getCount1 = charaData_Array[2] != string.Empty ? int.Parse(charaData_Array[2]) : 0;
-			data_7.rewardId1 = charaData_Array[3] != string.Empty ? int.Parse(charaData_Array[3]) : 0;
+			RewardPatternData rewardPattern = new RewardPatternData();
+			rewardPattern.id = charaData_Array[1] != string.Empty ? int.Parse(charaData_Array[1]) : 0;
+			rewardPattern.getCount1 = charaData_Array[2] != string.Empty ? int.Parse(charaData_Array[2]) : 0;
+			rewardPattern.rewardId1 = charaData_Array[3] != string.Empty ? int.Parse(charaData_Array[3]) : 0;
 			// An id with no match leaves a default RewardData, not null.
-			data_7.rewardData1 = GetRewardData(data_7.rewardId1);
-			data_7.getCount2 = charaData_Array[4] != string.Empty ? int.Parse(charaData_Array[4]) : 0;
-			data_7.rewardId2 = charaData_Array[5] != string.Empty ? int.Parse(charaData_Array[5]) : 0;
-			data_7.rewardData2 = GetRewardData(data_7.rewardId2);
-			data_7.getCount3 = charaData_Array[6] != string.Empty ? int.Parse(charaData_Array[6]) : 0;
-			data_7.rewardId3 = charaData_Array[7] != string.Empty ? int.Parse(charaData_Array[7]) : 0;
-			data_7.rewardData3 = GetRewardData(data_7.rewardId3);
-			data_7.getCount4 = charaData_Array[8] != string.Empty ? int.Parse(charaData_Array[8]) : 0;
-			data_7.rewardId4 = charaData_Array[9] != string.Empty ? int.Parse(charaData_Array[9]) : 0;
-			data_7.rewardData4 = GetRewardData(data_7.rewardId4);
-			data_7.getCount5 = charaData_Array[10] != string.Empty ? int.Parse(charaData_Array[10]) : 0;
-			data_7.rewardId5 = charaData_Array[11] != string.Empty ? int.Parse(charaData_Array[11]) : 0;
-			data_7.rewardData5 = GetRewardData(data_7.rewardId5);
-			data_7.getCount6 = charaData_Array[12] != string.Empty ? int.Parse(charaData_Array[12]) : 0;
-			data_7.rewardId6 = charaData_Array[13] != string.Empty ? int.Parse(charaData_Array[13]) : 0;
-			data_7.rewardData6 = GetRewardData(data_7.rewardId6);
-			data_7.getCount7 = charaData_Array[14] != string.Empty ? int.Parse(charaData_Array[14]) : 0;
-			data_7.rewardId7 = charaData_Array[15] != string.Empty ? int.Parse(charaData_Array[15]) : 0;
-			data_7.rewardData7 = GetRewardData(data_7.rewardId7);
-			data_7.getCount8 = charaData_Array[16] != string.Empty ? int.Parse(charaData_Array[16]) : 0;
-			data_7.rewardId8 = charaData_Array[17] != string.Empty ? int.Parse(charaData_Array[17]) : 0;
-			data_7.rewardData8 = GetRewardData(data_7.rewardId8);
-			data_7.getCount9 = charaData_Array[18] != string.Empty ? int.Parse(charaData_Array[18]) : 0;
-			data_7.rewardId9 = charaData_Array[19] != string.Empty ? int.Parse(charaData_Array[19]) : 0;
-			data_7.rewardData9 = GetRewardData(data_7.rewardId9);
-			data_7.getCount10 = charaData_Array[20] != string.Empty ? int.Parse(charaData_Array[20]) : 0;
-			data_7.rewardId10 = charaData_Array[21] != string.Empty ? int.Parse(charaData_Array[21]) : 0;
-			data_7.rewardData10 = GetRewardData(data_7.rewardId10);
-			GlobalData.rewardPatternData.Add(data_7);
+			rewardPattern.rewardData1 = GetRewardData(rewardPattern.rewardId1);
+			rewardPattern.getCount2 = charaData_Array[4] != string.Empty ? int.Parse(charaData_Array[4]) : 0;
+			rewardPattern.rewardId2 = charaData_Array[5] != string.Empty ? int.Parse(charaData_Array[5]) : 0;
+			rewardPattern.rewardData2 = GetRewardData(rewardPattern.rewardId2);
+			rewardPattern.getCount3 = charaData_Array[6] != string.Empty ? int.Parse(charaData_Array[6]) : 0;
+			rewardPattern.rewardId3 = charaData_Array[7] != string.Empty ? int.Parse(charaData_Array[7]) : 0;
+			rewardPattern.rewardData3 = GetRewardData(rewardPattern.rewardId3);
+			rewardPattern.getCount4 = charaData_Array[8] != string.Empty ? int.Parse(charaData_Array[8]) : 0;
+			rewardPattern.rewardId4 = charaData_Array[9] != string.Empty ? int.Parse(charaData_Array[9]) : 0;
+			rewardPattern.rewardData4 = GetRewardData(rewardPattern.rewardId4);
+			rewardPattern.getCount5 = charaData_Array[10] != string.Empty ? int.Parse(charaData_Array[10]) : 0;
+			rewardPattern.rewardId5 = charaData_Array[11] != string.Empty ? int.Parse(charaData_Array[11]) : 0;
+			rewardPattern.rewardData5 = GetRewardData(rewardPattern.rewardId5);
+			rewardPattern.getCount6 = charaData_Array[12] != string.Empty ? int.Parse(charaData_Array[12]) : 0;
+			rewardPattern.rewardId6 = charaData_Array[13] != string.Empty ? int.Parse(charaData_Array[13]) : 0;
+			rewardPattern.rewardData6 = GetRewardData(rewardPattern.rewardId6);
+			rewardPattern.getCount7 = charaData_Array[14] != string.Empty ? int.Parse(charaData_Array[14]) : 0;
+			rewardPattern.rewardId7 = charaData_Array[15] != string.Empty ? int.Parse(charaData_Array[15]) : 0;
+			rewardPattern.rewardData7 = GetRewardData(rewardPattern.rewardId7);
+			rewardPattern.getCount8 = charaData_Array[16] != string.Empty ? int.Parse(charaData_Array[16]) : 0;
+			rewardPattern.rewardId8 = charaData_Array[17] != string.Empty ? int.Parse(charaData_Array[17]) : 0;
+			rewardPattern.rewardData8 = GetRewardData(rewardPattern.rewardId8);
+			rewardPattern.getCount9 = charaData_Array[18] != string.Empty ? int.Parse(charaData_Array[18]) : 0;
+			rewardPattern.rewardId9 = charaData_Array[19] != string.Empty ? int.Parse(charaData_Array[19]) : 0;
+			rewardPattern.rewardData9 = GetRewardData(rewardPattern.rewardId9);
+			rewardPattern.getCount10 = charaData_Array[20] != string.Empty ? int.Parse(charaData_Array[20]) : 0;
+			rewardPattern.rewardId10 = charaData_Array[21] != string.Empty ? int.Parse(charaData_Array[21]) : 0;
+			rewardPattern.rewardData10 = GetRewardData(rewardPattern.rewardId10);
+			GlobalData.rewardPatternData.Add(rewardPattern);
 			
 			ct ++;
 		}

@@ -9,8 +9,7 @@ public class AnimHitAction : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// These are likely called by name from outside, for example as messages or animation events,
-	/// since nothing shown calls them.
+	/// Called by name from outside, as messages or animation events.
 	/// </summary>
 	void enemyHP70() {
 		animation.Play("HitPosition1");

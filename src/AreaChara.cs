@@ -146,11 +146,10 @@ public class AreaChara : MonoBehaviour {
 		// loop: 5 draws outside fever, and 20 in fever. With five or more candidates in fever, the
 		// loop also needs one success before it stops, unless no weighted candidate is left.
 		while (j < num) {
-			var lotWinningCharaName = lottery(charaDict);
+			var charaName = lottery(charaDict);
 
 			lotteryCount++;
 
-			var charaName = lotWinningCharaName;
 			if (!charaNames.Contains(charaName)) {
 				charaNames.Enqueue(charaName);
 
@@ -166,7 +165,7 @@ public class AreaChara : MonoBehaviour {
 			// 可能な組み合わせがないときの処理
 			if (GlobalData.isFever == false)
 			{
-				if (lotteryCount >= 5)
+				if (lotteryCount >= Consts.LotteryNormal)
 				{
 					break;
 				}
@@ -176,14 +175,14 @@ public class AreaChara : MonoBehaviour {
 				// フィーバー時に保障分が消えた場合
 				if (result.Length < 5)
 				{
-					if (lotteryCount >= 20)
+					if (lotteryCount >= Consts.LotteryFever)
 					{
 						break;
 					}
 				}
 				else
 				{
-					if (lotteryCount >= 20 && (j > 0 || charaDict.All(chara => chara.Value <= 0 || charaNames.Contains(chara.Key))))
+					if (lotteryCount >= Consts.LotteryFever && (j > 0 || charaDict.All(chara => chara.Value <= 0 || charaNames.Contains(chara.Key))))
 					{
 						break;
 					}
@@ -237,11 +236,10 @@ public class AreaChara : MonoBehaviour {
 
 		int lotteryCount = 0;
 		while (j < 1) {
-			var lotWinningDuraName = lottery(duraDict);
+			var duraName = lottery(duraDict);
 
 			lotteryCount++;
 			
-			var duraName = lotWinningDuraName;
 			if (!duraNames.Contains(duraName)) {
 				duraNames.Enqueue(duraName);
 

@@ -461,6 +461,6 @@ public class BaseScene : MonoBehaviour
 		// Places the spinner 27 px in from the bottom-right corner of the screen area, that is a
 		// 22 px size plus a 5 px margin, at half alpha.
 		NowloadingCard.Draw(
-			GlobalData.screenPosX + GlobalData.screenWidth - 22.0f - 5.0f, GlobalData.screenPosY + GlobalData.screenHeight - 22.0f - 5.0f, ColorHelper.RGBA2Color(255, 255, 255, 128) );
+			GlobalData.screenPosX + GlobalData.screenWidth - NowloadingCard.Width - 5.0f, GlobalData.screenPosY + GlobalData.screenHeight - NowloadingCard.Height - 5.0f, ColorHelper.RGBA2Color(255, 255, 255, 128) );
 	}
 }

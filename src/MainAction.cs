@@ -153,8 +153,6 @@ public class MainAction : BaseScene
     }
 
     //当たった時のアクション
-
-    //当たった時のアクション
     IEnumerator MoveHitAction()
     {
         foreach (var anim in charasAnimation)
